@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Web;
+
+namespace Branebex.Web.Controls.Mvc
+{
+    public static class ControlHelper
+    {
+        /// <summary>
+        /// Keyed by the HttpContext instance itself, so each request gets its own list of emitted
+        /// script keys. Entries are never removed here.
+        /// </summary>
+        private static readonly ConcurrentDictionary<HttpContext, IList<string>> HttpContextsToDcriptKeyListMaps;
+
+        static ControlHelper()
+        {
+            HttpContextsToDcriptKeyListMaps = new ConcurrentDictionary<HttpContext, IList<string>>();
+
+            // Runs once per AppDomain; HttpContext.Current is null outside a request, and
+            // ConcurrentDictionary throws on a null key.
+            HttpContextsToDcriptKeyListMaps.TryAdd(HttpContext.Current, new List<string>());
+        }
+
+        /// <summary>
+        /// 判断是否请求（注册）过指定键名的脚本。
+        /// </summary>
+        /// <param name="httpContext"></param>
+        /// <param name="scriptKey"></param>
+        /// <returns></returns>
+        public static bool IsRegisterScript(this HttpContext httpContext, string scriptKey)
+        {
+            return httpContext.GetRegisterKeyList().Contains(scriptKey);
+        }
+
+        /// <summary>
+        /// 注册指定键名的脚本。
+        /// </summary>
+        /// <param name="httpContext"></param>
+        /// <param name="scriptKey"></param>
+        public static void RegisterScript(this HttpContext httpContext, string scriptKey)
+        {
+            // A key may be registered only once per context; callers should check IsRegisterScript
+            // first, because a second call throws.
+            if (httpContext.IsRegisterScript(scriptKey))
+            {
+                throw new Exception(string.Format("已经注册过找个脚本：‘{0}’", scriptKey));
+            }
+            httpContext.GetRegisterKeyList().Add(scriptKey);
+        }
+
+
+
+        /// <summary>
+        /// 获取标记本脚本是否已经请求过的键值列表。
+        /// </summary>
+        /// <param name="httpContext"></param>
+        /// <returns></returns>
+        public static IList<string> GetRegisterKeyList(this HttpContext httpContext)
+        {
+            IList<string> keys;
+
+            // If two threads race for the same context, TryAdd keeps only the first list, and the
+            // loser returns a list that is not stored.
+            bool hasValue = HttpContextsToDcriptKeyListMaps.TryGetValue(httpContext, out keys);
+
+            if (!hasValue)
+            {
+                keys = new List<string>();
+                HttpContextsToDcriptKeyListMaps.TryAdd(httpContext, keys);
+            }
+            return keys;
+        }
+    }
+}

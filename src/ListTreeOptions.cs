@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Branebex.Web.Controls.Mvc {
+	/// <summary>
+	/// Settings for a tree list control.
+	/// </summary>
+	public class ListTreeOptions {
+		#region
+		public int? LeafWidth { get; set; }
+		public string ItemName { get; set; } 
+		public List<object> SelectedValues { get; set; }
+		public List<ListTreeItem> ItemList { get; set; } 
+
+		#endregion
+
+		public ListTreeOptions ()
+		{
+			// ItemList starts empty so callers can add items directly; SelectedValues stays null
+			// until set.
+			ItemList = new List<ListTreeItem>();
+		}
+	}
+}
