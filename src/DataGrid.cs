@@ -41,6 +41,10 @@ namespace Branebex.Web.Controls.Mvc
 
         }
         public bool IsAutoAddEasyUIClass { get; set; }
+        /// <summary>
+        /// 表头是否带排序控件
+        /// </summary>
+        public bool IsShowOrder { get; set; }
         public bool? IsAutoLoad { get; set; }
 
         public bool? IsAutoHeight { get; set; }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Web.Mvc;
 
 namespace Branebex.Web.Controls.Mvc
@@ -15,9 +16,9 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static MvcHtmlString DataGrid(this HtmlHelper htmlHelper, string dataTableID)
         {
-            // The table id becomes the grid's DataSource, and no columns are passed, so only
+            // The table id becomes the grid's ID, and no columns are passed, so only
             // columns already set on the options are rendered.
-            return DataGrid(htmlHelper, new DataGridOptions() { DataSource = dataTableID }, null);
+            return DataGrid(htmlHelper, new DataGridOptions() { ID = dataTableID }, null);
         }
 
         /// <summary>
@@ -43,7 +44,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static MvcHtmlString DataGrid(this HtmlHelper htmlHelper, string dataTableID, params DataGridColumn[] columns)
         {
-            return DataGrid(htmlHelper, new DataGridOptions() { DataSource = dataTableID }, columns);
+            return DataGrid(htmlHelper, new DataGridOptions() { ID = dataTableID }, columns);
         }
 
         /// <summary>
@@ -86,9 +87,8 @@ namespace Branebex.Web.Controls.Mvc
             // least one column is given; otherwise options' columns win and the passed ones are
             // dropped.
             if (gridOptions.Columns == null && (columns != null && columns.Length > 0))
-                return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.DataGrid.CreateControl(gridOptions, columns).Render());
-            else
-                return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.DataGrid.CreateControl(gridOptions, null).Render());
+                gridOptions.Columns = new List<DataGridColumn>(columns);
+            return TableExtensions.DataGrid(htmlHelper, gridOptions);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         public static MvcHtmlString DateTimeBox(this HtmlHelper htmlHelper, TextBoxOptions textBoxOptions, IDictionary<string, string> htmlAttributes = null)
         {
-            TextBox textbox = TextBox.CreateControl(textBoxOptions, htmlAttributes);
+            BaseControl textbox = TextBox.CreateControl(textBoxOptions, htmlAttributes);
             return MvcHtmlString.Create(textbox.Render());
         }
     }

@@ -19,9 +19,9 @@ namespace Branebex.Web.Controls.Mvc
         /// <param name="options"></param>
         /// <param name="htmlAttributes"></param>
         /// <returns></returns>
-        public static MvcHtmlString DropDownList(this HtmlHelper htmlHelper, DropDownListOptions options, IDictionary<string, string> htmlAttributes = null)
+        public static MvcHtmlString DropDownList(this HtmlHelper htmlHelper, DropdownListOptions options, IDictionary<string, string> htmlAttributes = null)
         {
-            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.DropDownList.CreateControl(options, htmlAttributes)).Render());
+            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.DropdownList.CreateControl(options, htmlAttributes)).Render());
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <param name="options"></param>
         /// <param name="htmlAttributes"></param>
         /// <returns></returns>
-        public static MvcHtmlString DropDownListFor<TModel, TProperty>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TProperty>> expression, DropDownListOptions options, IDictionary<string, string> htmlAttributes = null)
+        public static MvcHtmlString DropDownListFor<TModel, TProperty>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TProperty>> expression, DropdownListOptions options, IDictionary<string, string> htmlAttributes = null)
         {
             if (expression == null)
             {
@@ -46,16 +46,16 @@ namespace Branebex.Web.Controls.Mvc
 
             // The options object is mutated, so reusing one instance across several fields carries
             // over the last field's value and name.
-            options.Value = metadata.Model;
+            options.SelectedValue = metadata.Model;
             options.ID = fullPropertyName;
             options.Name = fullPropertyName;
 
             //自动获取对象名
             string pypKey = fullPropertyName.IndexOf('.') > -1 ? fullPropertyName.Split('.')[0] : expression.Body.Type.Name;
             //设置默认数据
-            IList<DropdownListItem> sadKey = htmlHelper.ViewData.ContainsKey(pypKey) ? htmlHelper.ViewData[pypKey] as List<DropdownListItem> : null;
+            List<DropdownListItem> sadKey = htmlHelper.ViewData.ContainsKey(pypKey) ? htmlHelper.ViewData[pypKey] as List<DropdownListItem> : null;
             if (sadKey != null)
-                options.DataSource = sadKey;
+                options.ItemList = sadKey;
 
             IDictionary<string, object> validatorAttrs = htmlHelper.GetUnobtrusiveValidationAttributes(fullPropertyName, metadata);
 
@@ -64,7 +64,7 @@ namespace Branebex.Web.Controls.Mvc
             if (htmlAttributes == null) htmlAttributes = new Dictionary<string, string>();
             validatorAttrs.ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
-            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.DropDownList.CreateControl(options, htmlAttributes)).Render());
+            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.DropdownList.CreateControl(options, htmlAttributes)).Render());
         }
     }
 }

@@ -135,10 +135,10 @@ namespace Branebex.Web.Controls.Mvc
             switch (this.OpreationColButtonStyle)
             {
                 // Both branches pick the class by the enum's integer value from strstyle.
-                case OpreationColButtonStyles.Button:
+                case OpreationColButtonStyles.Red:
                     attributesList.Add("class", strstyle[(int)this.OpreationColButtonStyle]);
                     break;
-                case OpreationColButtonStyles.Ico:
+                case OpreationColButtonStyles.Blue:
                 default:
                     attributesList.Add("class", strstyle[(int)this.OpreationColButtonStyle]);
                     break;

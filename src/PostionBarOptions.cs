@@ -30,9 +30,13 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         public PostionBarOptions()
         {
-            // The icon path is relative, so it resolves against the page that renders the bar
-            // unless a caller replaces it.
-            NavIconUrl = "Controls/Mvc/Assets/images/home.png";
+            // Both lists start empty so CreateControl can enumerate ButtonList without a null
+            // check; a caller who assigns null to ButtonList will make CreateControl throw.
+            ButtonList = new List<PostionBarButton>();
+            ToolButtonList = new List<ToolbarButton>();
+            // Default nav icon path; it is copied unchanged into the bar by CreateControl, so
+            // clearing it here leaves the rendered img with only a leading slash.
+            NavIconUrl = "/image/position/nav_h_icon.jpg";
             // ID may already be set by the base constructor; only an empty one is replaced, giving
             // an ID of "ID" plus six hex digits from a new GUID.
             if (string.IsNullOrEmpty(ID))

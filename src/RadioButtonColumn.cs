@@ -11,6 +11,11 @@ namespace Branebex.Web.Controls.Mvc
         }
 
         /// <summary>
+        /// 数据数据库字段名称
+        /// </summary>
+        public string FieldName { get; set; }
+
+        /// <summary>
         /// 单元格
         /// </summary>
         public int RadioValue { get; set; }
