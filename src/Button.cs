@@ -50,9 +50,7 @@ namespace Branebex.Web.Controls.Mvc
 
             builder.Append("<a ");
 
-            // Values are written without quotes or encoding, so a class or onclick holding spaces
-            // or quotes breaks the tag.
-            builder.Append(string.Join(" ", this.GetPropertyList().Select(i => string.Format("{0}={1}", i.Key, i.Value))));
+            builder.Append(string.Join(" ", this.GetPropertyList().Select(i => string.Format("{0}=\"{1}\"", i.Key, i.Value))));
 
             builder.AppendLine(">");
 
