@@ -45,7 +45,7 @@ namespace Branebex.Web.Controls.Mvc
                 int index = 0;
                 stringBuilder.AppendFormat(@"<div class='ff-list_tree'>
                                                       <ul>
-                                                            <li _label ff-box='checkbox' style=""position:relative;"" ff-onset_id='{3}' ff-value='{0}' ff-label_name='{1}' ff-item_name='{2}' ff-preset=""{4}"">
+                                                            <li _label ff-box='checkbox' style=""position:relative;"" ff-onset_id='{4}' ff-value='{0}' ff-label_name='{1}' ff-item_name='{2}' ff-preset=""{3}"">
                                                                 <i></i>{1}
                                                             </li>"
                             , HttpUtility.HtmlEncode(rootItems[i].Value)
@@ -54,6 +54,7 @@ namespace Branebex.Web.Controls.Mvc
                             , listTreeOptions.SelectedValues.Contains(rootItems[i].Value) ? "checked" : ""
                             , v);
                 RenderChildNode(stringBuilder, listTreeOptions, v, rootItems[i], index);
+                stringBuilder.Append("</ul></div>");
             }
             return MvcHtmlString.Create(stringBuilder.ToString());
         }
@@ -115,7 +116,7 @@ namespace Branebex.Web.Controls.Mvc
                     html.Append("<div class='clearfix' style='float:left;width:15px'></div>");
                 }
                 html.AppendFormat(@"<div class='clearfix' style=""float:left;"">
-                                        <li _label ff-box='checkbox' ff-tree_branch='1' ff-onset_id='{3}' ff-value='{0}' style='position: relative;' ff-label_name='{1}' ff-item_name='{2}' ff-preset=""{4}"">
+                                        <li _label ff-box='checkbox' ff-tree_branch='1' ff-onset_id='{4}' ff-value='{0}' style='position: relative;' ff-label_name='{1}' ff-item_name='{2}' ff-preset=""{3}"">
                                                <i></i>{1}
                                         </li>
                                     </div>", HttpUtility.HtmlEncode(branchItems[i].Value)

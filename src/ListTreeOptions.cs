@@ -15,9 +15,9 @@ namespace Branebex.Web.Controls.Mvc {
 
 		public ListTreeOptions ()
 		{
-			// ItemList starts empty so callers can add items directly; SelectedValues stays null
-			// until set.
+			// Both lists start empty so callers can add items directly.
 			ItemList = new List<ListTreeItem>();
+			SelectedValues = new List<object>();
 		}
 	}
 }
