@@ -85,9 +85,6 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         protected IDictionary<string, string> GetPropertyList()
         {
-            // The outer dictionary holds only the "data-options" entry, whose value is the
-            // comma-joined key:value list built below.
-            Dictionary<string, string> result = new Dictionary<string, string>();
             Dictionary<string, string> autoCompleteProerptyDic = new Dictionary<string, string>();
             autoCompleteProerptyDic.Add("editor", "combogrid");
 
@@ -166,10 +163,7 @@ namespace Branebex.Web.Controls.Mvc
 
 
 
-            // Yields e.g. editor:combogrid,url:'/api/x',field:'Code'.
-            result.Add("data-options", string.Join(",", autoCompleteProerptyDic.Select(i => @"{0}:{1}".FormatEx(i.Key, i.Value))));
-
-            return result;
+            return autoCompleteProerptyDic;
         }
 
         /// <summary>
@@ -192,8 +186,6 @@ namespace Branebex.Web.Controls.Mvc
             html.Append(string.Join(",\n", propertys.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
 
             html.AppendLine("}); \n");
-            // GetPropertyList returns only "data-options", so this lookup finds no "field" key and
-            // optionValue stays empty or null.
             propertys.TryGetValue("field", out optionValue);
 
             html.Append("selects[\"");
@@ -207,9 +199,9 @@ namespace Branebex.Web.Controls.Mvc
             }
             html.Append("\"]=\"");
 
-            // HeaderText goes into a double-quoted script string as-is, so a quote or line break
-            // in it would end the string early.
-            html.AppendLine(HeaderText);
+            // HeaderText goes into a double-quoted script string as-is, so a quote in it would
+            // end the string early.
+            html.Append(HeaderText);
 
 
 

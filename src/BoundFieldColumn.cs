@@ -60,12 +60,12 @@ namespace Branebex.Web.Controls.Mvc
                 dic.Add("defaultValue", "'" + this.DefaultValue + "'");
             }
 
-            string format = "formatter:function(val,row){return val}";
+            string format = "val";
             if (!string.IsNullOrEmpty(this.FieldName) && this.FieldName.IndexOf('.') > -1)
             {
                 // The part before the first dot becomes the tables key; the rest, which may still
                 // hold dots, becomes the second lookup.
-                format = "tables['" + this.FieldName.Trim().Split(new[] { '.' })[0].Trim() + "']['" + this.FieldName.Trim().Substring(this.FieldName.IndexOf('.') + 1).Trim();
+                format = "tables['" + this.FieldName.Trim().Split(new[] { '.' })[0].Trim() + "']['" + this.FieldName.Trim().Substring(this.FieldName.IndexOf('.') + 1).Trim() + "']";
             }
 
             // A custom format function given as a call such as "fmt(x)" is cut to "fmt", so only

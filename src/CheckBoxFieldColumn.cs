@@ -23,11 +23,9 @@ namespace Branebex.Web.Controls.Mvc
             // alignment.
             this.Align = AlignStyle.Center;
             var dic = base.GetOptionsList();
-            dic.Add("width", "'30px'");
+            dic["width"] = "'30px'";
             dic.Add("editor", "'checkbox'");
-            // The base method has already added "field", and Add throws on a key that exists, so
-            // this call fails for every instance.
-            dic.Add("field", string.Format("'{0}'", string.IsNullOrEmpty(this.CheckFieldName) ? "CheckField" + Guid.NewGuid().ToString().Substring(0, 6) : this.CheckFieldName.Trim()));
+            dic["field"] = string.Format("'{0}'", string.IsNullOrEmpty(this.CheckFieldName) ? "CheckField" + Guid.NewGuid().ToString().Substring(0, 6) : this.CheckFieldName.Trim());
             return dic;
         }
 

@@ -139,6 +139,7 @@ namespace Branebex.Web.Controls.Mvc
             // This must run before the table markup is built, because GetPropertyList is what sets
             // TableId.
             label.MergeAttributes(GetPropertyList());
+            label.MergeAttributes(Attributes);
             StringBuilder stringBuilder = new StringBuilder();
             // A hidden grid renders as an empty string, not even the wrapper div.
             if (!this.IsShow.GetValueOrDefault(true))
@@ -187,7 +188,7 @@ namespace Branebex.Web.Controls.Mvc
             if (!IsVerticalExpand && this.PagerType == PagerType.Normal)
             {
                 // When MaxHeight is not set, the grid is capped at 234.
-                stringBuilder.AppendLine(string.Format(@"  $(""#" + ID + @""").datagrid({{ maxHeight:{0}}} );", MaxHeight ?? 234));
+                stringBuilder.AppendLine(string.Format(@"  $(""#" + TableId + @""").datagrid({{ maxHeight:{0}}} );", MaxHeight ?? 234));
             }
             stringBuilder.AppendLine("");
             stringBuilder.AppendLine("")
@@ -243,20 +244,20 @@ namespace Branebex.Web.Controls.Mvc
                     // defaults to 10.
                     stringBuilder.AppendLine($"<script type=\"text/javascript\">");
                     stringBuilder.AppendLine("    $(function(){");
-                    stringBuilder.AppendLine("     $('#" + this.ID + "').datagrid({");
+                    stringBuilder.AppendLine("     $('#" + TableId + "').datagrid({");
                     stringBuilder.AppendLine("     onLoadSuccess:function(data){");
                     stringBuilder.AppendLine("	 $(this).datagrid({");
                     stringBuilder.AppendLine("	 loadFilter:pagerFilter");
                     stringBuilder.AppendLine("});");
-                    stringBuilder.AppendLine("$(\"#" + this.ID + "\").datagrid('loadData',data);");
-                    stringBuilder.AppendLine("$(\"#" + this.ID + "\").datagrid('getPager').pagination({");
+                    stringBuilder.AppendLine("$(\"#" + TableId + "\").datagrid('loadData',data);");
+                    stringBuilder.AppendLine("$(\"#" + TableId + "\").datagrid('getPager').pagination({");
                     stringBuilder.AppendLine("total:data.total,");
                     stringBuilder.AppendLine("pageSize:" + (this.PageSize.GetValueOrDefault(10)) + ",");
                     stringBuilder.AppendLine("pageNumber:data.pageNumber,");
                     stringBuilder.AppendLine("pageList:[10,20,30,40,50]");
                     stringBuilder.AppendLine("});");
-                    stringBuilder.AppendLine("console.log($(\"#" + this.ID + "\").datagrid('getPager'));");
-                    stringBuilder.AppendLine("});");
+                    stringBuilder.AppendLine("console.log($(\"#" + TableId + "\").datagrid('getPager'));");
+                    stringBuilder.AppendLine("}});");
                     stringBuilder.AppendLine("})");
                     stringBuilder.AppendLine("");
                     stringBuilder.AppendLine("</script>");
@@ -387,7 +388,8 @@ namespace Branebex.Web.Controls.Mvc
                 // drops the alpha. For example, opaque red FFFF0000 becomes "#FF0000".
                 attrs.Add("rowHighlightColor", "\"#" + string.Format("{0:X}", RowHighlightColor.Value.ToArgb()).Substring(2) + "\"");
                 attrs.Add("mouseOverHighLighting", IsMouseOverHighlight.ToString().ToLower());
-                attrs.Add("rowHighlightFun", RowHighlightFun != null ? RowHighlightFun : "");
+                if (!string.IsNullOrEmpty(RowHighlightFun))
+                    attrs.Add("rowHighlightFun", RowHighlightFun);
             }
             if (this.IsPagination)
             {
@@ -459,10 +461,8 @@ namespace Branebex.Web.Controls.Mvc
 
         string GetDetailFormatter()
         {
-            // The detail formatter is emitted as a call expression on a function named "FUNC_"
-            // plus the formatter. That function must exist on the page.
-            var funcName = "FUNC_" + this.subTableRow.Formatter + @"(value,rowData,index).h();";
-            return funcName;
+            // The detail formatter is a function that calls the sub-row's formatter function.
+            return "function(value,rowData,index){return (" + this.subTableRow.Formatter + ")(value,rowData,index);}";
         }
 
 
@@ -511,8 +511,9 @@ namespace Branebex.Web.Controls.Mvc
             grid.SubTableRow = dataGridOptions.SubTableRow;
             grid.PagerType = dataGridOptions.PagerType;
             grid.CustomerRowStyleFun = dataGridOptions.CustomerRowStyleFun;
+            grid.IsShow = dataGridOptions.IsShow;
             // Columns are added in option order, which is the order they render in.
-            foreach (DataGridColumn item in dataGridOptions.Columns)
+            foreach (DataGridColumn item in dataGridOptions.Columns ?? new List<DataGridColumn>())
             {
                 grid.Columns.Add(item);
             }

@@ -191,10 +191,9 @@ namespace Branebex.Web.Controls.Mvc
             IDictionary<string, string> propertyList = GetPropertyList();
 
             sb.Append("<th ");
-            // Each property becomes key='value' in single quotes, so a value containing a single
-            // quote ends the attribute early.
+            // Each property becomes key='value' in single quotes, the value encoded for the attribute.
             sb.Append(String.Join(" ", from item in propertyList select
-                                                string.Format(" {0}='{1}' ", item.Key, item.Value)));
+                                                string.Format(" {0}='{1}' ", item.Key, System.Web.HttpUtility.HtmlAttributeEncode(item.Value))));
 
             // Checkbox columns always get a fixed 22px width, and their Width is never looked at
             // here.

@@ -95,7 +95,7 @@ namespace Branebex.Web.Controls.Mvc
 
             // The formatter string is passed as a quoted literal, or the bare word null when
             // empty; Text and Handle fall back to empty strings when null.
-            options["dataIndex"] = "DataGridCommon.ExpandLinkColumn(" + string.Format("{0},'{1}','{2}',{3},{4});",
+            options["dataIndex"] = "function(item){ return DataGridCommon.ExpandLinkColumn(" + string.Format("{0},'{1}','{2}',{3},{4});",
                                     t0, Text ?? "", Handle ?? "", (int)FormatterHelper.GetFormatterType(this.Formatter),
                                     (string.IsNullOrEmpty(FormatterHelper.GetFormatterString(this.Formatter)) ? "null" : "'" + FormatterHelper.GetFormatterString(this.Formatter) + "'"))
                                + "}";

@@ -121,7 +121,7 @@ namespace Branebex.Web.Controls.Mvc
                 }
                 else
                 {
-                    attributesList.Add("fun", "function(procsVal){ return " + this.VisibleFun);
+                    attributesList.Add("fun", "function(procsVal){ return " + this.VisibleFun + "; }");
                 }
             }
 
@@ -136,11 +136,11 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // Both branches pick the class by the enum's integer value from strstyle.
                 case OpreationColButtonStyles.Red:
-                    attributesList.Add("class", strstyle[(int)this.OpreationColButtonStyle]);
+                    attributesList["class"] = strstyle[(int)this.OpreationColButtonStyle];
                     break;
                 case OpreationColButtonStyles.Blue:
                 default:
-                    attributesList.Add("class", strstyle[(int)this.OpreationColButtonStyle]);
+                    attributesList["class"] = strstyle[(int)this.OpreationColButtonStyle];
                     break;
             }
 
@@ -188,9 +188,9 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(this.ImageURL))
                 sbStr.AppendFormat("<img src=\"{0}\" alt=\"{1}\" style=\"border:0\" runat=\"server\" />", this.ImageURL, this.Text);
             else if (!string.IsNullOrEmpty(this.Text))
-                sbStr.AppendFormat("<span class='ff-txt-underline' runat=\"server\">{0}</span>", this.Text);
+                sbStr.AppendFormat("<span class=\"ff-txt-underline\" runat=\"server\">{0}</span>", this.Text);
             else if (!string.IsNullOrEmpty(this.Href))
-                sbStr.AppendFormat("<span class='ff-txt-underline' runat=\"server\">{0}</span>", this.Href);
+                sbStr.AppendFormat("<span class=\"ff-txt-underline\" runat=\"server\">{0}</span>", this.Href);
             else
                 throw new Exception("OperateButton 链接至少有文本或图片中的一种才能显示");
             sbStr.Append("</a>");

@@ -67,9 +67,6 @@ namespace Branebex.Web.Controls.Mvc
                                                 string.Format(" {0}='{1}' ", item.Key, item.Value)));
 
             sb.AppendLine(">");
-            // A null Width appends an empty string here.
-            sb.Append(Width.ToString());
-            sb.Append("\">");
             sb.AppendLine(this.HeaderText);
             sb.AppendLine("</th>");
 

@@ -63,7 +63,7 @@ namespace Branebex.Web.Controls.Mvc
                 var sb = new System.Collections.Generic.List<string>();
                 string del, partialEditor;
                 // Without a dot, the list is read as row.<ListElement>.DataSource.
-                string x = "row." + ListElement + ".DataSource.";
+                string x = "row." + ListElement + ".DataSource";
                 // With a dot, e.g. "A.B.C", the text refers to data.A and data.B.C, so ListElement
                 // must contain only plain identifiers.
                 if (!string.IsNullOrEmpty(ListElement) && ListElement.IndexOf('.') > -1)

@@ -47,8 +47,8 @@ namespace Branebex.Web.Controls.Mvc
                     this.Validator = new ValidatorBox();
                 }
                 list.Add("validatorname", "'" + this.Validator.ValidatorClass + "'");
-                // Colons in the JSON are replaced with single quotes before the options are sent.
-                list.Add("validatoroptions", this.Validator.GetOptions().ToJson().Replace(":", "'"));
+                // Double quotes in the JSON are replaced with single quotes before the options are sent.
+                list.Add("validatoroptions", this.Validator.GetOptions().ToJson().Replace("\"", "'"));
             }
 
             return list;

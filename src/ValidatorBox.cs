@@ -84,8 +84,10 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(ValidType))
             {
                 validatorBoxOptions.Add(ValidatorBoxOptionKeys.VALIDTYPE, ValidType);
+                // With parameters the rule is written as name[p1,p2].
                 if (ValidTypeParamList.Any())
                 {
+                    validatorBoxOptions[ValidatorBoxOptionKeys.VALIDTYPE] = ValidType + "[" + string.Join(",", ValidTypeParamList) + "]";
                 }
             }
 

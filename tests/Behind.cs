@@ -3,8 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Text.RegularExpressions;
+using System.Linq;
+using AngleSharp.Dom;
+using AngleSharp.Html.Parser;
+using Newtonsoft.Json;
 using System.Web;
+using System.Web.Hosting;
 using System.Web.Mvc;
 using Xunit;
 
@@ -50,34 +54,42 @@ namespace Branebex.Web.Controls.Mvc.Tests
         }
 
         /// <summary>
-        /// Sets HttpContext.Current to a request carrying the given form fields.
+        /// Sets HttpContext.Current to a request carrying the given fields, routed through the view host.
         /// </summary>
-        public static void Request(string form)
+        public static void Request(string query)
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", form),
-                new HttpResponse(new System.IO.StringWriter()));
+            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/app", "/", "page", query, new System.IO.StringWriter()));
+            typeof(HttpRequest).GetProperty("RequestContext").SetValue(HttpContext.Current.Request,
+                new System.Web.Routing.RequestContext(new HostContext(), new System.Web.Routing.RouteData()));
         }
 
         /// <summary>
-        /// Every data-options value in the markup must be a JavaScript object literal's body.
+        /// Parses the markup as a browser does.
         /// </summary>
-        public static void DataOptionsParse(string html)
+        public static IDocument Page(string html)
         {
-            var found = Regex.Matches(html, "data-options=(\"([^\"]*)\"|'([^']*)')");
-            Assert.NotEmpty(found);
-            foreach (Match m in found)
-            {
-                var body = HttpUtility.HtmlDecode(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value);
-                ScriptParses("({" + body + "});");
-            }
+            return new HtmlParser().ParseDocument(html);
         }
 
         /// <summary>
-        /// The script parses as JavaScript (node checks it without running it).
+        /// Every data-options value in the page is the body of a JavaScript object literal, and
+        /// every script element holds JavaScript.
         /// </summary>
-        public static void ScriptParses(string script)
+        public static IDocument Parses(string html)
         {
-            var node = new ProcessStartInfo("node", "-e \"new Function(require('fs').readFileSync(0,'utf8'))\"")
+            var page = Page(html);
+            var code = page.QuerySelectorAll("[data-options]").Select(e => "({" + e.GetAttribute("data-options") + "});")
+                .Concat(page.QuerySelectorAll("script").Where(e => (e.GetAttribute("type") ?? "text/javascript") == "text/javascript").Select(e => e.TextContent));
+            ScriptParses(code.ToArray());
+            return page;
+        }
+
+        /// <summary>
+        /// Each script parses as JavaScript (node checks them without running them).
+        /// </summary>
+        public static void ScriptParses(params string[] scripts)
+        {
+            var node = new ProcessStartInfo("node", "-e \"for (const s of JSON.parse(require('fs').readFileSync(0,'utf8'))) { try { new Function(s); } catch (e) { console.error(e.message + '\\n' + s); process.exitCode = 1; } }\"")
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -85,22 +97,11 @@ namespace Branebex.Web.Controls.Mvc.Tests
             };
             using (var process = Process.Start(node))
             {
-                process.StandardInput.Write(script);
+                process.StandardInput.Write(JsonConvert.SerializeObject(scripts));
                 process.StandardInput.Close();
                 var error = process.StandardError.ReadToEnd();
                 process.WaitForExit();
-                Assert.True(process.ExitCode == 0, error + "\n" + script);
-            }
-        }
-
-        /// <summary>
-        /// The script bodies of every script element in the markup parse.
-        /// </summary>
-        public static void ScriptsParse(string html)
-        {
-            foreach (Match m in Regex.Matches(html, "<script[^>]*>(.*?)</script>", RegexOptions.Singleline))
-            {
-                ScriptParses(m.Groups[1].Value);
+                Assert.True(process.ExitCode == 0, error);
             }
         }
 

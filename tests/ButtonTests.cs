@@ -21,9 +21,9 @@ namespace Branebex.Web.Controls.Mvc.Tests
             button.IsPlain = false;
             button.Icon = ButtonIcon.Add;
             var html = button.Render();
-            Assert.Contains("保存", html);
-            Assert.Contains("href=\"javascript:void(0)\"", html);
-            Behind.DataOptionsParse(html);
+            var a = Behind.Parses(html).QuerySelector("a");
+            Assert.Equal("保存", a.TextContent.Trim());
+            Assert.Equal("javascript:void(0)", a.GetAttribute("href"));
         }
     }
 }

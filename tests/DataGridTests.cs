@@ -1,0 +1,191 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Web;
+using System.Web.Mvc;
+using Branebex.Web.Controls.Mvc.Component.DataGrid;
+using Xunit;
+
+namespace Branebex.Web.Controls.Mvc.Tests
+{
+    public class DataGridTests
+    {
+        /// <summary>
+        /// A grid behind the licence check, with what its constructor and DataGridOptions set.
+        /// </summary>
+        private static DataGrid Grid(string id = "orders", IDictionary<string, string> attributes = null)
+        {
+            var grid = Behind.Control<DataGrid>(attributes);
+            Behind.Set(grid, "Columns", new DataGridColumnColletion(grid));
+            Behind.Set(grid, "pageList", new List<int> { 10, 20, 50, 100, 200, 500 });
+            grid.ID = id;
+            grid.IsPostBack = false;
+            grid.IsFitColumns = true;
+            grid.PageSize = 10;
+            grid.CorssRowsStyle = true;
+            grid.IsAutoAddEasyUIClass = true;
+            grid.IsPagination = true;
+            grid.IsShowTitle = true;
+            grid.IsShowHeader = true;
+            grid.PagerType = PagerType.Normal;
+            return grid;
+        }
+
+        private static IDictionary<string, string> Options(DataGridColumn column)
+        {
+            return (IDictionary<string, string>)column.GetType()
+                .GetMethod("GetOptionsList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(column, null);
+        }
+
+        [Fact]
+        public void DataGridHelpersResolveTheUrlAndMeetTheLicenceCheck()
+        {
+            var html = Behind.Html();
+            var options = new DataGridOptions { ID = "orders", DataSourceUrl = "~/Orders/List" };
+            Behind.Refused(() => html.DataGrid(options, new Dictionary<string, string> { { "data-role", "grid" } }));
+            Assert.Equal("/app/Orders/List", options.DataSourceUrl);
+
+            var fromExtensions = new DataGridOptions { DataSourceUrl = "~/Orders/List" };
+            Behind.Refused(() => html.DataGrid("orders", fromExtensions, new FieldColumn { FieldName = "Name" }));
+            Assert.Equal("/app/Orders/List", fromExtensions.DataSourceUrl);
+            Assert.Single(fromExtensions.Columns);
+            Behind.Refused(() => html.DataGrid("orders"));
+        }
+
+        [Fact]
+        public void DataGridRendersTableOptionsAndScripts()
+        {
+            var grid = Grid(null, new Dictionary<string, string> { { "data-role", "grid" } });
+            grid.Title = "订单";
+            grid.QueryParams = new { status = 1, name = "a'b" };
+            grid.RowHighlightColor = System.Drawing.Color.Red;
+            grid.PageSize = 30;
+            var page = Behind.Parses(grid.Render());
+
+            var wrapper = page.Body.FirstElementChild;
+            Assert.Equal("grid", wrapper.GetAttribute("data-role"));
+            var table = page.QuerySelector("table");
+            Assert.Equal(wrapper.Id, table.Id);
+            Assert.Contains("$(\"#" + table.Id + "\")", page.Body.InnerHtml);
+            Assert.Contains("$('#" + table.Id + "')", page.Body.InnerHtml);
+            Assert.Contains("pageList:[10,20,30,50,100,200,500]", wrapper.GetAttribute("data-options"));
+
+            grid.IsShow = false;
+            Assert.Equal("", grid.Render());
+        }
+
+        [Fact]
+        public void EveryColumnKindRendersItsHeader()
+        {
+            Behind.Request("");
+            var grid = Grid();
+            var columns = new DataGridColumn[]
+            {
+                new DataGridColumn { HeaderText = "普通" },
+                new FieldColumn { FieldName = "Name", HeaderText = "名称" },
+                new BoundFieldColumn { FieldName = "Order.Code", HeaderText = "编号", CustomFormatFun = "fmt(x)" },
+                new CheckBoxFieldColumn { CheckFieldName = "Checked" },
+                new CheckButtonColumn { FieldName = "Pick" },
+                new TextBoxColumn { FieldName = "Memo", IsRequired = true },
+                new DropdownListColumn { Url = "~/Kinds", FieldName = "Kind", TextField = "Text", ValueField = "Value", IsRequired = true },
+                new TriggerBoxColumn { TargetTextFieldName = "UserName", TargetFieldName = "UserId" },
+                new RadioButtonColumn { FieldName = "Main", RadioValue = 1 },
+                new Component.DataGrid.RadioButtonColumn { FieldName = "Main", RadioValue = 1 },
+                new ImageButtonColumn { FieldName = "Photo" },
+                new LinkButtonColumn { FieldName = "Detail", Text = "查看" },
+                new TreeColumn { IDFieldName = "Id", TextFieldName = "Name", ParentIDFieldName = "ParentId", OrderByFieldName = "Sort" },
+                new AutoCompleteColumn { Url = "~/Users", FieldName = "User", TextField = "Name", ValueField = "Id", HeaderText = "用户" },
+            };
+            foreach (var column in columns)
+            {
+                grid.Columns.Add(column);
+            }
+            var page = Behind.Parses(grid.Render());
+
+            var headers = page.QuerySelectorAll("th").Select(th => th.GetAttribute("attrList")).ToList();
+            Assert.Equal(columns.Length - 1, headers.Count);
+            Assert.Contains(headers, a => a.Contains("field='Photo'"));
+            Assert.Contains(page.QuerySelectorAll("th"), th => th.TextContent.Trim() == "名称");
+            Assert.Contains(headers, a => a.Contains("url='/app/Kinds'") && a.Contains("field='Kind'"));
+            Assert.Contains(headers, a => a.Contains("field='Checked'") && a.Contains("width='30px'"));
+            Assert.Contains(headers, a => a.Contains("validatoroptions={'required':'true'"));
+            Assert.Contains("selects[\"#extGrid_'User''\"]=\"用户\";", page.Body.InnerHtml);
+
+            Behind.ScriptParses(
+                "return " + Options(columns[2])["formatter"],
+                "return " + Options(columns[11])["dataIndex"]);
+            Assert.Contains("formatContent(tables['Order']['Code'],0,'',fmt)", Options(columns[2])["formatter"]);
+            Assert.Contains("formatContent(val,", Options(new BoundFieldColumn { FieldName = "Name" })["formatter"]);
+        }
+
+        [Fact]
+        public void OperateColumnHoldsItsButtonTemplate()
+        {
+            var edit = Behind.Control<OperateButton>();
+            edit.Text = "编辑";
+            edit.CssClass = "edit";
+            edit.OpreationColButtonStyle = OpreationColButtonStyles.Blue;
+            edit.VisibleFun = "procsVal.State == 1";
+            edit.IncludedData = IncludedData.Table_CurrentRow;
+            var delete = Behind.Control<OperateButton>();
+            delete.Text = "删除";
+            delete.Handle = "Id";
+            delete.OpreationColButtonStyle = OpreationColButtonStyles.Red;
+            var column = new OperateColumn { HeaderText = "操作", Width = 80 };
+            column.ButtonList.Add(edit);
+            column.ButtonList.Add(delete);
+            var grid = Grid();
+            grid.Columns.Add(column);
+
+            var th = Behind.Parses(grid.Render()).QuerySelector("th");
+            Assert.Equal("操作", th.TextContent.Trim());
+            var attrList = th.GetAttribute("attrList");
+            var template = Behind.Page(attrList.Substring(attrList.IndexOf("<ul")));
+            var buttons = template.QuerySelectorAll("li.actionButton a");
+            Assert.Equal(2, buttons.Length);
+            Assert.Equal("ff-icon ff-icon-edit", buttons[0].ClassName);
+            Assert.Equal("function(procsVal){ return procsVal.State == 1; }", buttons[0].GetAttribute("fun"));
+            Assert.Equal("ff-btn ff-btn-small ff-btn-warning", buttons[1].ClassName);
+            Assert.Equal("删除", buttons[1].QuerySelector("span.ff-txt-underline").TextContent);
+            Behind.ScriptParses("return " + buttons[0].GetAttribute("fun"));
+        }
+
+        [Fact]
+        public void SubTableRowBecomesTheDetailFormatter()
+        {
+            var grid = Grid();
+            grid.SubTableRow = new SubRowHorizontalList { ListElement = "Items", TextElement = "Name", ValueElement = "Id", IsShowCheck = true, IsShowDelete = true };
+            var options = Behind.Parses(grid.Render()).QuerySelector("div").GetAttribute("data-options");
+            Assert.Contains("view:detailview,detailFormatter:function(value,rowData,index){return (function(value,row,index){var x = row.Items.DataSource;", options);
+        }
+
+        [Fact]
+        public void GetTableDataReadsThePostedRows()
+        {
+            Behind.Request("orders_query=" + HttpUtility.UrlEncode("{\"total\":2,\"rows\":[{\"Name\":\"a\"},{\"Name\":\"b\"}]}"));
+            Assert.Equal(new[] { "a", "b" }, DataGrid.GetTableData<Row>("orders").Select(r => r.Name));
+            Behind.Request("");
+            Assert.Empty(DataGrid.GetTableData<Row>("orders"));
+        }
+
+        public class Row
+        {
+            public string Name { get; set; }
+        }
+
+        [Fact]
+        public void ValidatorsWriteTheirRules()
+        {
+            var length = new ValidatorBox { ValidType = "length", MissingMessage = "" };
+            length.ValidTypeParamList.AddRange(new[] { "0", "5" });
+            Assert.Equal("length[0,5]", length.GetOptions()["validType"]);
+            Assert.Equal("Default", new ValidatorBox().GetOptions()["validType"]);
+            Assert.Equal("OnlyNumberRange", new OnlyNumberValidator().GetOptions()["validType"]);
+            Assert.Equal("OnlyCharRange", new OnlyCharValidator().GetOptions()["validType"]);
+            Assert.Equal("CnMobileRange", new MobileValidator().GetOptions()["validType"]);
+
+            var column = new TextBoxColumn { FieldName = "Phone", IsRequired = true, Validator = new MobileValidator { MessageTipPosition = ValidatorBox.TipPosition.Left } };
+            Assert.Equal("{'required':'true','validType':'CnMobileRange','missingMessage':'必填','messagePosition':'left'}", Options(column)["validatoroptions"]);
+        }
+    }
+}
