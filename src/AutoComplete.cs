@@ -102,6 +102,7 @@ namespace Branebex.Web.Controls.Mvc {
 			TagBuilder input = new TagBuilder("input");
 			TagBuilder hiddenInput = new TagBuilder("input");
 			input.MergeAttributes(this.GetPropertyList());
+			input.MergeAttributes(this.Attributes);
 			hiddenInput.Attributes.Add("type","hidden");
 			hiddenInput.Attributes.Add("id",this.ID + "_HiddenField");
 			hiddenInput.Attributes.Add("name",this.Name);

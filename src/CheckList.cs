@@ -193,6 +193,7 @@ namespace Branebex.Web.Controls.Mvc
             checkList.Width = listControlOptions.Width;
             checkList.ColumnCount = listControlOptions.ColumnCount;
             checkList.OnClick = listControlOptions.OnClick;
+            checkList.Attributes = attributes;
             return checkList;
         }
 

@@ -197,7 +197,7 @@ namespace Branebex.Web.Controls.Mvc
             sb.Append("<div>");
             // A grid with one column or none hides its header; this also changes the shared
             // options object.
-            if (this.ComboGridOptions.GridOptions.Columns.Count <= 1)
+            if ((this.ComboGridOptions.GridOptions.Columns?.Count ?? 0) <= 1)
             {
                 this.ComboGridOptions.GridOptions.IsShowHeader = false;
             }

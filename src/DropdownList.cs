@@ -311,15 +311,15 @@ namespace Branebex.Web.Controls.Mvc
 
             #region  OnSelect,onUnselect,onChange,onLoadSuccess
             // The user handler is wrapped so that EasyUI calls it with the combobox as "this" and
-            // with its original arguments. If the script text contains "javascriptFunction" after
-            // its first character, only the text before it is kept. For example, "foo
-            // javascriptFunction(){}" becomes "foo ".
-            configDict.Add("onSelect", @"function javascriptFunction(){(" + (string.IsNullOrEmpty(this.OnSelect) ? "null" : this.OnSelect.IndexOf("javascriptFunction") > 0 ? this.OnSelect.Substring(0, this.OnSelect.IndexOf("javascriptFunction")) : this.OnSelect) + @").apply(this, arguments);}");
-            configDict.Add("onUnselect", @"function javascriptFunction(){(" + (string.IsNullOrEmpty(this.OnUnselect) ? "null" : this.OnUnselect.IndexOf("javascriptFunction") > 0 ? this.OnUnselect.Substring(0, this.OnUnselect.IndexOf("javascriptFunction")) : this.OnUnselect) + @").apply(this, arguments);}");
+            // with its original arguments; an unset handler is an empty function. If the script
+            // text contains "javascriptFunction" after its first character, only the text before
+            // it is kept. For example, "foo javascriptFunction(){}" becomes "foo ".
+            configDict.Add("onSelect", @"function javascriptFunction(){(" + (string.IsNullOrEmpty(this.OnSelect) ? "function(){}" : this.OnSelect.IndexOf("javascriptFunction") > 0 ? this.OnSelect.Substring(0, this.OnSelect.IndexOf("javascriptFunction")) : this.OnSelect) + @").apply(this, arguments);}");
+            configDict.Add("onUnselect", @"function javascriptFunction(){(" + (string.IsNullOrEmpty(this.OnUnselect) ? "function(){}" : this.OnUnselect.IndexOf("javascriptFunction") > 0 ? this.OnUnselect.Substring(0, this.OnUnselect.IndexOf("javascriptFunction")) : this.OnUnselect) + @").apply(this, arguments);}");
             if (!string.IsNullOrEmpty(this.OnChange)) configDict.Add("onChange", this.OnChange);
 
             // LoadSuccess
-            configDict.Add("loadFilter", @"function :function javascriptFunction(){(" + (string.IsNullOrEmpty(this.OnLoadSuccess) ? "null" : this.OnLoadSuccess.IndexOf("javascriptFunction") > 0 ? this.OnLoadSuccess.Substring(0, this.OnLoadSuccess.IndexOf("javascriptFunction")) : this.OnLoadSuccess) + @").apply(this, arguments);}");
+            configDict.Add("onLoadSuccess", @"function javascriptFunction(){(" + (string.IsNullOrEmpty(this.OnLoadSuccess) ? "function(){}" : this.OnLoadSuccess.IndexOf("javascriptFunction") > 0 ? this.OnLoadSuccess.Substring(0, this.OnLoadSuccess.IndexOf("javascriptFunction")) : this.OnLoadSuccess) + @").apply(this, arguments);}");
 
             if (!string.IsNullOrEmpty(this.OnBeforeLoad))
             {
@@ -465,6 +465,10 @@ namespace Branebex.Web.Controls.Mvc
 
             if (this.IsRequired != null && this.IsRequired.Value)
             {
+                if (this.Validator == null)
+                {
+                    this.Validator = new DropdownListRequiredValidator();
+                }
                 // AddCssClass puts the validator class in front of the classes that are already
                 // set.
                 builder.AddCssClass(this.Validator.ValidatorClass);

@@ -91,19 +91,19 @@ namespace Branebex.Web.Controls.Mvc
 
             if (this.ItemWidth != null)//单个item的大小
             {
-                options.Add("itemWidth", ItemWidth.Value.ToString() + "px");
+                options.Add("itemWidth", "'" + ItemWidth.Value.ToString() + "px'");
             }
             else
             {
-                options.Add("itemWidth", "32px");
+                options.Add("itemWidth", "'32px'");
             }
             if (this.ItemHeight != null)
             {
-                options.Add("itemHeight", ItemHeight.Value.ToString() + "px");
+                options.Add("itemHeight", "'" + ItemHeight.Value.ToString() + "px'");
             }
             else
             {
-                options.Add("itemHeight", "32px");
+                options.Add("itemHeight", "'32px'");
             }
 
             if (!string.IsNullOrEmpty(this.ItemSourceUrl))
@@ -138,7 +138,7 @@ namespace Branebex.Web.Controls.Mvc
             }
             if (!string.IsNullOrEmpty(this.OnClick))
             {
-                options.Add("onclick", OnClick);
+                options.Add("onClick", OnClick);
             }
 
             if (!string.IsNullOrEmpty(this.OnLoadSuccess))
@@ -203,6 +203,7 @@ namespace Branebex.Web.Controls.Mvc
             control.ColumnCount = qqListOptions.ColumnCount;
             control.OnClick = qqListOptions.OnClick;
             control.OnLoadSuccess = qqListOptions.OnLoadSuccess;
+            control.Attributes = attributes;
             return control;
         }
     }

@@ -90,7 +90,7 @@ namespace Branebex.Web.Controls.Mvc
             }
             javascript.Add("onLoad", @"function() {
     $(this).useroyselect({
-        issingle: " + (!options.IsSingleSelect).ToString().ToLower()
+        issingle: " + options.IsSingleSelect.ToString().ToLower()
                             + @",
         apiurl: """
                             + UrlHelper.Content("~/Api/User/GetList").TrimEnd('/')
@@ -104,7 +104,7 @@ namespace Branebex.Web.Controls.Mvc
 
             if (options.IsEnabled != null)
             {
-                html.Add("data-disabled", "\"" + options.IsEnabled.ToString().ToLower() + "\"");
+                html.Add("data-disabled", "\"" + (!options.IsEnabled).ToString().ToLower() + "\"");
             }
             html.Add("class", string.Join(" ", class_list));
             html.Add("style", string.Join(" ", style.Select(i => { return i.Key + ":" + i.Value; })));

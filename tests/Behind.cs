@@ -54,13 +54,35 @@ namespace Branebex.Web.Controls.Mvc.Tests
         }
 
         /// <summary>
-        /// Sets HttpContext.Current to a request carrying the given fields, routed through the view host.
+        /// Sets HttpContext.Current to a request posting the given form fields, routed through the view host.
         /// </summary>
-        public static void Request(string query)
+        public static void Request(string form)
         {
-            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/app", "/", "page", query, new System.IO.StringWriter()));
+            HttpContext.Current = new HttpContext(new PostRequest(form));
             typeof(HttpRequest).GetProperty("RequestContext").SetValue(HttpContext.Current.Request,
                 new System.Web.Routing.RequestContext(new HostContext(), new System.Web.Routing.RouteData()));
+        }
+
+        private class PostRequest : SimpleWorkerRequest
+        {
+            private readonly byte[] body;
+
+            public PostRequest(string form) : base("/app", "/", "page", "", new System.IO.StringWriter())
+            {
+                body = System.Text.Encoding.UTF8.GetBytes(form);
+            }
+
+            public override string GetHttpVerbName() { return "POST"; }
+            public override byte[] GetPreloadedEntityBody() { return body; }
+            public override int GetPreloadedEntityBodyLength() { return body.Length; }
+            public override int GetTotalEntityBodyLength() { return body.Length; }
+            public override bool IsEntireEntityBodyIsPreloaded() { return true; }
+
+            public override string GetKnownRequestHeader(int index)
+            {
+                return index == HeaderContentType ? "application/x-www-form-urlencoded"
+                    : index == HeaderContentLength ? body.Length.ToString() : base.GetKnownRequestHeader(index);
+            }
         }
 
         /// <summary>
@@ -75,10 +97,10 @@ namespace Branebex.Web.Controls.Mvc.Tests
         /// Every data-options value in the page is the body of a JavaScript object literal, and
         /// every script element holds JavaScript.
         /// </summary>
-        public static IDocument Parses(string html)
+        public static IDocument Parses(string html, string optionsSelector = "[data-options]")
         {
             var page = Page(html);
-            var code = page.QuerySelectorAll("[data-options]").Select(e => "({" + e.GetAttribute("data-options") + "});")
+            var code = page.QuerySelectorAll(optionsSelector).Select(e => "({" + e.GetAttribute("data-options") + "});")
                 .Concat(page.QuerySelectorAll("script").Where(e => (e.GetAttribute("type") ?? "text/javascript") == "text/javascript").Select(e => e.TextContent));
             ScriptParses(code.ToArray());
             return page;

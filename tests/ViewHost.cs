@@ -46,6 +46,8 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var controller = new ControllerContext(new HostContext(), new RouteData(), new EmptyController());
             var viewContext = new ViewContext(controller, host, host.ViewData, new TempDataDictionary(), host.Output);
             viewContext.FormContext = new FormContext();
+            viewContext.ClientValidationEnabled = true;
+            viewContext.UnobtrusiveJavaScriptEnabled = true;
             return new HtmlHelper<TModel>(viewContext, host);
         }
 
