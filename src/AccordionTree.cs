@@ -128,7 +128,8 @@ namespace Branebex.Web.Controls.Mvc
                     ParentMnuId = null
                 });
 
-            return result;
+            // The caller's attributes go on the root list, the plain tree's container.
+            return result.Length > 0 ? result.Insert("<ul".Length, this.GetAttributesHtml()) : result;
         }
 
 
@@ -144,7 +145,7 @@ namespace Branebex.Web.Controls.Mvc
             // TreeCssClass becomes the container id, which data-parent='#...' in
             // AccordionItemOptions can point at to make panels close each other.
             strTreeParas += string.Format("id='{0}'  class='panel-group box-menu' ", this.TreeCssClass);
-            strTreeParas += string.Format("  {0}", this.DataOptions);
+            strTreeParas += string.Format("  {0}", this.DataOptions) + this.GetAttributesHtml();
 
             htmlBuilder.AppendFormat("<div {0}>", strTreeParas);
 
@@ -158,27 +159,27 @@ namespace Branebex.Web.Controls.Mvc
                         // for the panel icon instead.
                         if (it.MnuPic != null)
                         {
-                            // Placeholder {0} is the rendered child list, used both as the list
-                            // body and inside href; {2} is the icon URL resolved from "~/" and
+                            // Placeholder {0} is the rendered child list and {4} its id, which the
+                            // heading's href points at; {2} is the icon URL resolved from "~/" and
                             // attribute-encoded.
                             htmlBuilder.AppendFormat(@"<div class='panel panel-default menu-tree'>
                                                         <div class='panel-heading' > 
                                                             <span class='fa menu-icon' style='background-image:url({2})' > </span>
-                                                            <a  data-toggle='collapse' {3}    href='#{0}'>{1} </a>
+                                                            <a  data-toggle='collapse' {3}    href='#{4}'>{1} </a>
                                                         </div> 
                                                            {0}
                                                      </div> ", this.GetTreeHtmlList(it), HttpUtility.HtmlEncode(it.MnuName), HttpUtility.HtmlAttributeEncode(this.Url.Content(it.MnuPic)),
-                                                           this.AccordionItemOptions);
+                                                           this.AccordionItemOptions, this.GetTreeListId(it));
                         }
                         else
                         {
                             htmlBuilder.AppendFormat(@"<div class='panel panel-default menu-tree'>
                                                         <div class='panel-heading' > 
-                                                            <span class='fa menu-icon' style='background-image:url" + this.Url.Content("~/Areas/System/Content/Images/bg_pic.png") + @"' > </span> <a  data-toggle='collapse' {2} href='#{0}'>{1} </a>                                                            
+                                                            <span class='fa menu-icon' style='background-image:url(" + this.Url.Content("~/Areas/System/Content/Images/bg_pic.png") + @")' > </span> <a  data-toggle='collapse' {2} href='#{3}'>{1} </a>                                                            
                                                         </div>                                                      
                                                          {0}
                                                      </div> "
-                                                        , this.GetTreeHtmlList(it), HttpUtility.HtmlEncode(it.MnuName), this.AccordionItemOptions);
+                                                        , this.GetTreeHtmlList(it), HttpUtility.HtmlEncode(it.MnuName), this.AccordionItemOptions, this.GetTreeListId(it));
                         }
                     }
                 );
@@ -206,8 +207,8 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // Only the root list gets "in", which opens it at load; nested lists stay
                 // collapsed.
-                htmltreeBuilder.AppendFormat("<ul class='panel-collapse {0} list-group collapse'>",
-                    (isRootFlag ? string.Format("in .{0}", this.ItemCssClass) : ""));
+                htmltreeBuilder.AppendFormat("<ul id='{1}' class='panel-collapse {0} list-group collapse'>",
+                    (isRootFlag ? string.Format("in {0}", this.ItemCssClass) : ""), this.GetTreeListId(item));
 
                 list.ForEach(it =>
                 {
@@ -241,12 +242,12 @@ namespace Branebex.Web.Controls.Mvc
 
                             if (it.MnuPic != null)
                             {
-                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'  {0} href='#{0}'><span class='fa menu-icon' style='background-image:url({2})' > </span>  {1}</a>",
+                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'  {0} href='javascript:void(0)'><span class='fa menu-icon' style='background-image:url({2})' > </span>  {1}</a>",
                                     strMenu, HttpUtility.HtmlEncode(it.MnuName), HttpUtility.HtmlAttributeEncode(this.Url.Content(it.MnuPic)));
                             }
                             else
                             {
-                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'   {0} href='#{0}'><span class='fa menu-icon' style='background-image:url' >   </span>   {1}</a>",
+                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'   {0} href='javascript:void(0)'><span class='fa menu-icon' style='background-image:url' >   </span>   {1}</a>",
                                                            strMenu, HttpUtility.HtmlEncode(it.MnuName));
                             }
 
@@ -266,6 +267,22 @@ namespace Branebex.Web.Controls.Mvc
 
 
             return htmltreeBuilder.ToString();
+        }
+
+        /// <summary>
+        /// 节点的子菜单列表的id
+        /// </summary>
+        private string GetTreeListId(AccordionTreeDataItem item)
+        {
+            return HttpUtility.HtmlAttributeEncode(string.Concat(this.ID, "mnu", item.MnuId));
+        }
+
+        /// <summary>
+        /// 控件的自定义属性
+        /// </summary>
+        private string GetAttributesHtml()
+        {
+            return string.Concat((this.Attributes ?? new Dictionary<string, string>()).Select(i => string.Format(" {0}='{1}'", i.Key, HttpUtility.HtmlAttributeEncode(i.Value))));
         }
 
         /// <summary>
@@ -312,6 +329,8 @@ namespace Branebex.Web.Controls.Mvc
             treeOptions = treeOptions ?? new AccordionTreeOptions();
 
             //属性设置
+            tag.ID = treeOptions.ID;
+            tag.Name = treeOptions.Name;
             tag.CssClass = treeOptions.CssClass;
             tag.OnClick = treeOptions.OnClick;
             tag.DateItemCss = treeOptions.DateItemCss;

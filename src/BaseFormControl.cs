@@ -46,5 +46,20 @@ namespace Branebex.Web.Controls.Mvc
             set { _validator = value; }
         }
 
+        /// <summary>
+        /// 必填时输出验证器的样式和选项；没有验证器时使用给定的验证器
+        /// </summary>
+        protected void MergeRequiredValidator(System.Web.Mvc.TagBuilder builder, ValidatorBox defaultValidator)
+        {
+            if (this.IsRequired != null && this.IsRequired.Value)
+            {
+                this.Validator = this.Validator ?? defaultValidator;
+                // AddCssClass puts the validator class in front of the classes that are already
+                // set.
+                builder.AddCssClass(this.Validator.ValidatorClass);
+                builder.MergeAttributes(this.Validator.GetOptions());
+            }
+        }
+
     }
 }

@@ -463,17 +463,7 @@ namespace Branebex.Web.Controls.Mvc
                 builder.MergeAttributes(this.Attributes);
             }
 
-            if (this.IsRequired != null && this.IsRequired.Value)
-            {
-                if (this.Validator == null)
-                {
-                    this.Validator = new DropdownListRequiredValidator();
-                }
-                // AddCssClass puts the validator class in front of the classes that are already
-                // set.
-                builder.AddCssClass(this.Validator.ValidatorClass);
-                builder.MergeAttributes(this.Validator.GetOptions());
-            }
+            this.MergeRequiredValidator(builder, new DropdownListRequiredValidator());
             return builder.ToString(TagRenderMode.SelfClosing);
         }
         #endregion

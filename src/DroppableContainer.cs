@@ -235,7 +235,7 @@ namespace Branebex.Web.Controls.Mvc
                                   "').jpost();</script>";
 
             return tb.ToString(TagRenderMode.Normal) +
-                                  scripttb.ToString(TagRenderMode.SelfClosing);
+                                  scripttb.ToString(TagRenderMode.Normal);
         }
 
         /// <summary>
@@ -257,7 +257,8 @@ namespace Branebex.Web.Controls.Mvc
                 BackgroundColor = droppableContainerOptions.BackgroundColor,
                 BackgroundUrl = droppableContainerOptions.BackgroundUrl,
                 DraggableInfo = droppableContainerOptions.DraggableInfo,
-                ForeColor = droppableContainerOptions.ForeColor
+                ForeColor = droppableContainerOptions.ForeColor,
+                Attributes = attributes
             };
             return dc;
         }
@@ -276,6 +277,10 @@ namespace Branebex.Web.Controls.Mvc
             string dataset = HttpContext.Current.Request.Form[hiddenfieldID + "_dataset"];
             // Items are separated by commas and fields within an item by |, in the order value,
             // title, left, top; "7|Box|10|20" gives Value 7, Title Box, Left 10, Top 20.
+            if (string.IsNullOrEmpty(dataset))
+            {
+                return result;
+            }
             string[] datalist = dataset.Split(',');
 
             datalist.ToList().ForEach(delegate(string x)

@@ -21,17 +21,17 @@ namespace Branebex.Web.Controls.Mvc
         /// <summary>
         /// 宽度
         /// </summary>
-        public int Width { get; set; }
+        public int? Width { get; set; }
 
         /// <summary>
         /// 高度
         /// </summary>
-        public int Height { get; set; }
+        public int? Height { get; set; }
 
         /// <summary>
         /// 边框宽度
         /// </summary>
-        public int BorderWidth { get; set; }
+        public int? BorderWidth { get; set; }
 
         /// <summary>
         /// 边框颜色

@@ -28,6 +28,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 tagBugider.MergeAttributes<string, string>(this.Attributes);
             }
+            this.MergeRequiredValidator(tagBugider, new ValidatorBox());
             tagBugider.SetInnerText(HttpContext.Current.Server.HtmlDecode(this.Value));
 
             return tagBugider.ToString(TagRenderMode.Normal);

@@ -37,6 +37,7 @@ namespace Branebex.Web.Controls.Mvc
                 // is dropped when the field is hidden.
                 builder.MergeAttributes(Attributes);
             }
+            this.MergeRequiredValidator(builder, new ValidatorBox());
             return builder.ToString(System.Web.Mvc.TagRenderMode.SelfClosing);
         }
 
