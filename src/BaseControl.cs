@@ -104,6 +104,21 @@ namespace Branebex.Web.Controls.Mvc
         }
 
         /// <summary>
+        /// 在控件自己的属性之后合并自定义属性，同名时控件自己的属性优先
+        /// </summary>
+        protected IDictionary<string, string> MergeAttributes(IDictionary<string, string> own)
+        {
+            foreach (var item in Attributes ?? new Dictionary<string, string>())
+            {
+                if (!own.ContainsKey(item.Key))
+                {
+                    own.Add(item.Key, item.Value);
+                }
+            }
+            return own;
+        }
+
+        /// <summary>
         /// 控件输出函数
         /// </summary>
         /// <returns></returns>

@@ -39,10 +39,9 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(CssClass))
                 attr.Add("class", CssClass);
 
-            // Any Href without "javascript:" gets that prefix, so a plain address such as
-            // "page.aspx" becomes "javascript:page.aspx" and runs as script instead of navigating.
+            // Href is the address of the link's target; without one the link does nothing.
             if (!string.IsNullOrEmpty(Href))
-                attr.Add("href", Href.ToString().IndexOf("javascript:") == -1 ? string.Format("javascript:{0}", Href.ToString()) : Href.ToString());
+                attr.Add("href", Href);
             else
                 attr.Add("href", "javascript:;");
 
@@ -130,7 +129,7 @@ namespace Branebex.Web.Controls.Mvc
             sbHtml.Append("<a ");
             // Every value is HTML-encoded as an attribute value, so quotes in scripts become
             // &quot; and the markup stays well formed.
-            sbHtml.Append(string.Join(" ", GetAttributesList().Select(delegate(KeyValuePair<string, string> i) { return string.Format(@"{0}=""{1}""", i.Key, HttpUtility.HtmlEncode(i.Value)); })));
+            sbHtml.Append(string.Join(" ", MergeAttributes(GetAttributesList()).Select(delegate(KeyValuePair<string, string> i) { return string.Format(@"{0}=""{1}""", i.Key, HttpUtility.HtmlEncode(i.Value)); })));
             sbHtml.Append(">");
 
             // Text is used only as the alt text when an image is set. The link shows the image,

@@ -130,6 +130,7 @@ namespace Branebex.Web.Controls.Mvc
             // Passing CssClass through the CssClassName setter applies the sub_nav fallback when
             // the options leave it blank.
             postionBar.CssClassName = postionBarOptions.CssClass;
+            postionBar.Attributes = attributes;
 
             return postionBar;
         }
@@ -142,15 +143,13 @@ namespace Branebex.Web.Controls.Mvc
         {
             StringBuilder sb = new StringBuilder();
             // The id attribute is only emitted when ID is non-empty, avoiding an empty id on the
-            // outer div.
-            if (string.IsNullOrEmpty(this.ID))
+            // outer div; the caller's attributes follow the bar's own.
+            var divAttributes = new Dictionary<string, string> { { "class", this.CssClassName } };
+            if (!string.IsNullOrEmpty(this.ID))
             {
-                sb.AppendLine("<div class=\"" + this.CssClassName + "\">");
+                divAttributes.Add("id", this.ID);
             }
-            else
-            {
-                sb.AppendLine("<div class=\"" + this.CssClassName + "\"" + " id=\"" + this.ID + "\">");
-            }
+            sb.AppendLine("<div " + string.Join(" ", this.MergeAttributes(divAttributes).Select(i => string.Format("{0}=\"{1}\"", i.Key, i.Value))) + ">");
 
             sb.AppendLine("<div class=\"sub_nav_bg\">");
             sb.AppendLine("<div class=\"sub_nav_l\">");

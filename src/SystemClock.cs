@@ -43,7 +43,7 @@ namespace Branebex.Web.Controls.Mvc
             sb.Append("<div ");
             // Values go inside single quotes with no escaping, so an ID or CSS class that contains
             // a quote ends the attribute early.
-            sb.Append(string.Join(" ", GetAttributesList().Select(i => string.Format("{0}='{1}'", i.Key, i.Value))));
+            sb.Append(string.Join(" ", MergeAttributes(GetAttributesList()).Select(i => string.Format("{0}='{1}'", i.Key, i.Value))));
             sb.Append(">");
             // The text uses a fixed Chinese date pattern, but the weekday name follows the
             // thread's current culture, so the two can come out in different languages.

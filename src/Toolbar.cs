@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace Branebex.Web.Controls.Mvc
@@ -27,7 +28,7 @@ namespace Branebex.Web.Controls.Mvc
             var sb = new StringBuilder();
             // Buttons are rendered in list order, one per line, inside a single wrapper div; an
             // empty list still gives the empty div.
-            sb.AppendLine("<div class=\"add-on \btn-group\">");
+            sb.AppendLine("<div " + string.Join(" ", this.MergeAttributes(new Dictionary<string, string> { { "class", "add-on btn-group" } }).Select(i => string.Format("{0}=\"{1}\"", i.Key, i.Value))) + ">");
             foreach (var item in ButtonList)
             {
                 sb.AppendLine(item.Render());
@@ -44,11 +45,12 @@ namespace Branebex.Web.Controls.Mvc
         {
             Toolbar toolbar = new Toolbar();
             // Buttons are copied into a new list, so later changes to the options' list do not
-            // affect this toolbar. The attributes argument is not used.
+            // affect this toolbar.
             foreach (var item in toolbarOptions.ButtonList)
             {
                 toolbar.ButtonList.Add(item);
             }
+            toolbar.Attributes = attributes;
             return toolbar;
         }
     }

@@ -71,7 +71,9 @@ namespace Branebex.Web.Controls.Mvc
         public static Uploader CreateControl( uploaderOption uOption,IDictionary<string, object> attributes=null,  FileType fileType=FileType.ALL)
         {
             Uploader ret = new Uploader();
-            ret.Name = uOption.Name;
+            // Without a Name the input gets a generated one, which its script selects by.
+            ret.Name = uOption.Name ?? "UploaderControl_" + Guid.NewGuid().ToString().Substring(0, 6);
+            ret.Attributes = attributes == null ? null : new Dictionary<string, object>(attributes);
             // With no MainTableID the value falls back to the all-zero Guid string, so Value is
             // never null here.
             ret.Value = uOption.MainTableID ?? System.Guid.Empty.ToString();

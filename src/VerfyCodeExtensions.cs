@@ -30,9 +30,9 @@ namespace Branebex.Web.Controls.Mvc
         htmlBuilder.AppendFormat(@"<label class='sr-only' for='{0}'></label>",name);
         htmlBuilder.Append(@"<div class='col-sm-7'>
                              <div class='input-group'>");
-        // The input's id and name come from url, not from the model name above, so the value posts
-        // under url; maxlength limits entry to four characters.
-        htmlBuilder.AppendFormat(@"<input onkeypress='Submit(this);' class='form-control keyboardNum' id='{0}'  type='text' size='4' maxlength='4' placeholder='验证码' name='{0}'/>",url);
+        // The input's id and name are the model field's, so the code binds to it; maxlength
+        // limits entry to four characters.
+        htmlBuilder.AppendFormat(@"<input onkeypress='Submit(this);' class='form-control keyboardNum' id='{0}'  type='text' size='4' maxlength='4' placeholder='验证码' name='{0}'/>",name);
         htmlBuilder.AppendFormat(@"</div></div><div onclick='reCreate(this);'class='float_random fa fa-refresh'title='刷新验证码'> </div><span class='error-tip' data-placement='left'title=''></span>",url);
 
         
