@@ -31,6 +31,14 @@ namespace Branebex.Web.Controls.Mvc.Tests
             return control;
         }
 
+        /// <summary>
+        /// The attributes a view hands to a helper.
+        /// </summary>
+        public static Dictionary<string, string> Attributes()
+        {
+            return new Dictionary<string, string> { { "data-role", "part" } };
+        }
+
         public static void Set(object target, string member, object value)
         {
             var type = target.GetType();

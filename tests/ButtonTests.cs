@@ -14,11 +14,6 @@ namespace Branebex.Web.Controls.Mvc.Tests
             public string Attachment { get; set; }
         }
 
-        private static Dictionary<string, string> Attributes()
-        {
-            return new Dictionary<string, string> { { "data-role", "action" } };
-        }
-
         [Fact]
         public void ButtonHelperMeetsTheLicenceCheck()
         {
@@ -28,7 +23,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
         [Fact]
         public void ButtonRendersBehindTheCheck()
         {
-            var button = Behind.Control<Button>(Attributes());
+            var button = Behind.Control<Button>(Behind.Attributes());
             button.Text = "保存";
             button.Enable = true;
             button.IsPlain = false;
@@ -37,14 +32,14 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("保存", a.TextContent.Trim());
             Assert.Equal("", a.ClassName);
             Assert.Equal("javascript:void(0)", a.GetAttribute("href"));
-            Assert.Equal("action", a.GetAttribute("data-role"));
+            Assert.Equal("part", a.GetAttribute("data-role"));
         }
 
         [Fact]
         public void LinkButtonKeepsItsAddress()
         {
             Behind.Refused(() => Behind.Html().LinkButton(new LinkButtonOptions { Text = "首页", Href = "/Home/Index" }));
-            var link = Behind.Control<LinkButton>(Attributes());
+            var link = Behind.Control<LinkButton>(Behind.Attributes());
             Behind.Set(link, "Text", "首页");
             Behind.Set(link, "Href", "/Home/Index");
             Behind.Set(link, "Target", (TargetTypeEnum?)TargetTypeEnum.Blank);
@@ -53,7 +48,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("/Home/Index", a.GetAttribute("href"));
             Assert.Equal("_blank", a.GetAttribute("target"));
             Assert.Equal("go('a')", a.GetAttribute("onclick"));
-            Assert.Equal("action", a.GetAttribute("data-role"));
+            Assert.Equal("part", a.GetAttribute("data-role"));
 
             Behind.Set(link, "Href", null);
             Assert.Equal("javascript:;", Behind.Page(link.Render()).QuerySelector("a").GetAttribute("href"));
@@ -72,11 +67,11 @@ namespace Branebex.Web.Controls.Mvc.Tests
         public void ToolbarRendersItsButtons()
         {
             Behind.Refused(() => Behind.Html().Toolbar(new ToolbarOptions()));
-            var toolbar = Behind.Control<Toolbar>(Attributes());
+            var toolbar = Behind.Control<Toolbar>(Behind.Attributes());
             Behind.Set(toolbar, "ButtonList", new List<ToolbarButton> { ToolButton("新增"), ToolButton("删除") });
             var div = Behind.Parses(toolbar.Render()).QuerySelector("div");
             Assert.Equal(new[] { "add-on", "btn-group" }, div.ClassList);
-            Assert.Equal("action", div.GetAttribute("data-role"));
+            Assert.Equal("part", div.GetAttribute("data-role"));
             Assert.Equal(new[] { "新增", "删除" }, div.QuerySelectorAll("a.u-toolbar-button").Select(a => a.TextContent));
         }
 
@@ -88,7 +83,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var home = Behind.Control<PostionBarButton>();
             home.Text = "首页";
             home.Href = "/Home/Index";
-            var bar = Behind.Control<PostionBar>(Attributes());
+            var bar = Behind.Control<PostionBar>(Behind.Attributes());
             bar.ButtonList = new List<PostionBarButton> { home };
             bar.ToolButtonList = new List<ToolbarButton> { ToolButton("帮助") };
             bar.NavIconUrl = options.NavIconUrl;
@@ -98,7 +93,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var div = page.Body.FirstElementChild;
             Assert.Equal("sub_nav", div.ClassName);
             Assert.Equal(options.ID, div.Id);
-            Assert.Equal("action", div.GetAttribute("data-role"));
+            Assert.Equal("part", div.GetAttribute("data-role"));
             Assert.Equal("/image/position/nav_h_icon.jpg", page.QuerySelector("img.sub_nav_icon").GetAttribute("src"));
             Assert.Equal("/Home/Index", page.QuerySelector(".sub_nav_l a").GetAttribute("href"));
             Assert.Equal("帮助", page.QuerySelector(".sub_nav_r a").TextContent);
@@ -108,11 +103,11 @@ namespace Branebex.Web.Controls.Mvc.Tests
         public void SystemClockRendersTheTimeAndItsJump()
         {
             Behind.Refused(() => Behind.Html().SystemClock(new SystemClockOptions()));
-            var clock = Behind.Control<SystemClock>(Attributes());
+            var clock = Behind.Control<SystemClock>(Behind.Attributes());
             clock.ID = "clock";
             clock.CssClass = "time";
             var page = Behind.Parses(clock.Render());
-            Assert.Equal("action", page.QuerySelector("div#clock.time").GetAttribute("data-role"));
+            Assert.Equal("part", page.QuerySelector("div#clock.time").GetAttribute("data-role"));
             Assert.Empty(page.QuerySelectorAll("script"));
             clock.IsJump = true;
             Assert.Contains("$(\"#clock\").click", Behind.Parses(clock.Render()).QuerySelector("script").TextContent);

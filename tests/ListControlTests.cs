@@ -23,11 +23,6 @@ namespace Branebex.Web.Controls.Mvc.Tests
             return ViewHost.Html(new Order { Kind = "b", KindName = "乙", Score = 3 }, out view);
         }
 
-        private static Dictionary<string, string> Attributes()
-        {
-            return new Dictionary<string, string> { { "data-role", "picker" } };
-        }
-
         [Fact]
         public void DropdownListHelpersPrepareTheOptionsAndMeetTheLicenceCheck()
         {
@@ -36,7 +31,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Behind.Refused(() => html.DropdownList(options));
             Assert.Equal("/app/Kinds", options.ItemSourceUrl);
 
-            var attributes = Attributes();
+            var attributes = Behind.Attributes();
             var bound = new DropdownListOptions();
             Behind.Refused(() => html.DropdownListFor(m => m.Kind, bound, attributes));
             Assert.Equal("Kind", bound.ID);
@@ -49,7 +44,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
         [Fact]
         public void DropdownListRendersItsComboboxOptions()
         {
-            var list = Behind.Control<DropdownList>(Attributes());
+            var list = Behind.Control<DropdownList>(Behind.Attributes());
             Behind.Set(list, "ItemList", new List<DropdownListItem> { new DropdownListItem { Text = "甲", Value = "a" }, new DropdownListItem { Text = "乙's", Value = "b" } });
             list.BindType = DropdownListBindType.PleaseSelect;
             list.ID = list.Name = "kind";
@@ -61,7 +56,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var input = Behind.Parses(list.Render()).QuerySelector("input");
             var options = input.GetAttribute("data-options");
 
-            Assert.Equal("picker", input.GetAttribute("data-role"));
+            Assert.Equal("part", input.GetAttribute("data-role"));
             Assert.Contains("onLoadSuccess:function javascriptFunction(){(function(){}).apply(this, arguments);}", options);
             Assert.DoesNotContain("loadFilter", options);
             Assert.Contains("data:[{'text':'--请选择--','value':'-1'},{'text':'甲','value':'a'},{'text':'乙\\u0027s','value':'b'}]", options);
@@ -163,12 +158,12 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("b", options.SelectedValue);
             Behind.Refused(() => html.CombotreeFor(m => m.Kind, new CombotreeOptions(), new Dictionary<string, object>()));
 
-            var tree = Behind.Control<Combotree>(Attributes());
+            var tree = Behind.Control<Combotree>(Behind.Attributes());
             tree.Enable = true;
             tree.ID = "kind";
             tree.DataSourceUrl = "/app/Kinds";
             var select = Behind.Page(tree.Render()).QuerySelector("select");
-            Assert.Equal("picker", select.GetAttribute("data-role"));
+            Assert.Equal("part", select.GetAttribute("data-role"));
             Assert.Equal("data-url:'/app/Kinds'", select.GetAttribute("data-options"));
         }
 
@@ -184,7 +179,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("Kind", bound.Name);
             Assert.Equal("b", bound.DefaultValue);
 
-            var box = Behind.Control<AutoComplete>(Attributes());
+            var box = Behind.Control<AutoComplete>(Behind.Attributes());
             box.ID = "user";
             box.Name = "User";
             box.Url = "/app/Users";
@@ -192,7 +187,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             box.ValueField = "Id";
             box.MatchContains = true;
             var page = Behind.Parses(box.Render());
-            Assert.Equal("picker", page.QuerySelector("#user").GetAttribute("data-role"));
+            Assert.Equal("part", page.QuerySelector("#user").GetAttribute("data-role"));
             Assert.Equal("User", page.QuerySelector("#user_HiddenField").GetAttribute("name"));
         }
 
@@ -206,13 +201,13 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Single(options.ItemList);
             Assert.Single(options.SelectedValues);
 
-            var list = Behind.Control<CheckList>(Attributes());
+            var list = Behind.Control<CheckList>(Behind.Attributes());
             Behind.Set(list, "ItemList", options.ItemList);
             Behind.Set(list, "SelectedValues", options.SelectedValues);
             list.TextField = "simple";
             list.ValueField = "detail";
             var div = Behind.Page(list.Render()).QuerySelector("div");
-            Assert.Equal("picker", div.GetAttribute("data-role"));
+            Assert.Equal("part", div.GetAttribute("data-role"));
             Assert.Contains("data-items='[{simple:\"甲\",detail:\"1\"}]'", div.GetAttribute("validata"));
 
             var first = Guid.NewGuid();
@@ -255,7 +250,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Behind.Refused(() => html.QQList(() => new List<ListControlItem> { new ListControlItem { Text = "甲", Value = "a" } }, options));
             Assert.Single(options.ItemList);
 
-            var list = Behind.Control<QQList>(Attributes());
+            var list = Behind.Control<QQList>(Behind.Attributes());
             Behind.Set(list, "ItemList", options.ItemList);
             list.ID = "icons";
             list.ColumnCount = 1;
@@ -263,7 +258,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             list.ValueField = "Value";
             list.OnClick = "pick";
             var div = Behind.Parses(list.Render()).QuerySelector("div");
-            Assert.Equal("picker", div.GetAttribute("data-role"));
+            Assert.Equal("part", div.GetAttribute("data-role"));
             Assert.Contains("itemWidth:'32px',itemHeight:'32px'", div.GetAttribute("data-options"));
             Assert.Contains("onClick:pick", div.GetAttribute("data-options"));
         }

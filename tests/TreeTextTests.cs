@@ -23,11 +23,6 @@ namespace Branebex.Web.Controls.Mvc.Tests
             return ViewHost.Html(new Person { Name = "张三", Birthday = new DateTime(1990, 3, 15, 8, 30, 0), Resume = "a &amp; b" }, out _);
         }
 
-        private static Dictionary<string, string> Attributes()
-        {
-            return new Dictionary<string, string> { { "data-role", "part" } };
-        }
-
         private static UrlHelper Url()
         {
             return new UrlHelper(new RequestContext(new HostContext(), new RouteData()));
@@ -37,7 +32,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
         public void TreeRendersItsRemoteSource()
         {
             Behind.Refused(() => Html().Tree(new TreeOptions { ItemSourceUrl = "~/Menu" }));
-            var tree = Behind.Control<Tree>(Attributes());
+            var tree = Behind.Control<Tree>(Behind.Attributes());
             tree.ID = "menu";
             tree.Name = "menu";
             tree.ItemSourceUrl = "~/Menu";
@@ -64,7 +59,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
 
         private static AccordionTree Accordion(bool? normal, bool? check)
         {
-            var tree = Behind.Control<AccordionTree>(Attributes());
+            var tree = Behind.Control<AccordionTree>(Behind.Attributes());
             tree.ID = "nav";
             tree.Name = "menus";
             tree.CssClass = "itm";
@@ -150,7 +145,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var birthday = new DateTime(1990, 3, 15, 8, 30, 0);
             foreach (var type in expected)
             {
-                var box = Behind.Control<TextBox>(Attributes());
+                var box = Behind.Control<TextBox>(Behind.Attributes());
                 box.ID = box.Name = "birthday";
                 box.TextBoxType = type.Key;
                 box.Value = birthday;
@@ -182,7 +177,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Behind.Refused(() => html.RichText(new RichTextOptions()));
 
             Behind.Request("");
-            var text = Behind.Control<RichText>(Attributes());
+            var text = Behind.Control<RichText>(Behind.Attributes());
             text.ID = text.Name = "Resume";
             text.Value = options.Value;
             text.Width = 300;
@@ -199,7 +194,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
         public void DraggableListRendersItsOptions()
         {
             Behind.Refused(() => Html().DraggableList(new DraggableListControlOptions()));
-            var list = Behind.Control<DraggableList>(Attributes());
+            var list = Behind.Control<DraggableList>(Behind.Attributes());
             list.ID = "tools";
             list.ItemSourceUrl = "/app/Tools";
             list.TitleField = "Title";
@@ -216,7 +211,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
         public void DroppableContainerRendersAndReadsItsItems()
         {
             Behind.Refused(() => Html().DroppableContainer(new DroppableContainerOptions()));
-            var box = Behind.Control<DroppableContainer>(Attributes());
+            var box = Behind.Control<DroppableContainer>(Behind.Attributes());
             box.ID = "desk";
             box.DraggableInfo = new DraggableListDropOptions
             {
