@@ -282,7 +282,7 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         private string GetAttributesHtml()
         {
-            return string.Concat((this.Attributes ?? new Dictionary<string, string>()).Select(i => string.Format(" {0}='{1}'", i.Key, HttpUtility.HtmlAttributeEncode(i.Value))));
+            return string.Concat(this.MergeAttributes(new Dictionary<string, string>()).Select(i => string.Format(" {0}='{1}'", i.Key, HttpUtility.HtmlAttributeEncode(i.Value))));
         }
 
         /// <summary>
