@@ -25,7 +25,7 @@ namespace Branebex.Web.Controls.Mvc
             IsPostBack = false;
         }
 
-        private string TableId { get; set; }
+        internal string TableId { get; private set; }
 
         public ISubTableRow SubTableRow
         {

@@ -34,21 +34,19 @@ namespace Branebex.Web.Controls.Mvc
         public string Render()
         {
             StringBuilder columnSourceBuilder = new StringBuilder();
-            columnSourceBuilder.AppendLine("columns:[");
-            // A sub-table row adds the edit and attribute columns ahead of all user columns.
+            columnSourceBuilder.AppendLine("<tr>");
+            // A sub-table row adds the edit and attribute header cells ahead of all user columns.
             // btnFormatter and combineAttributeFormatter must exist in the page script.
             if (this._dataGrid.SubTableRow != null)
             {
-                columnSourceBuilder.AppendLine("{field:'$edit',title:'编辑',width:20,align:'center',iconCls:'commonRecordEditImg',sortable:0,formatter:btnFormatter},");
-                columnSourceBuilder.AppendLine("{field:'$combineAttribute',title:'属性列表',width:20,align:'center',iconCls:'commonRedButtonImg',sortable:0,formatter:combineAttributeFormatter},");
+                columnSourceBuilder.AppendLine("<th data-options=\"field:'$edit',title:'编辑',width:20,align:'center',iconCls:'commonRecordEditImg',sortable:0,formatter:btnFormatter\">编辑</th>");
+                columnSourceBuilder.AppendLine("<th data-options=\"field:'$combineAttribute',title:'属性列表',width:20,align:'center',iconCls:'commonRedButtonImg',sortable:0,formatter:combineAttributeFormatter\">属性列表</th>");
             }
             foreach (var column in this)
             {
                 columnSourceBuilder.AppendLine(column.Render());
             }
-            // The trailing comma expects more object properties to follow this fragment in the
-            // surrounding script.
-            columnSourceBuilder.AppendLine("],");
+            columnSourceBuilder.AppendLine("</tr>");
             return columnSourceBuilder.ToString();
         }
     }

@@ -30,8 +30,8 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static MvcHtmlString DataGrid(this HtmlHelper htmlHelper, string dataTableID, DataGridOptions gridOptions)
         {
-            // The dataTableID argument is ignored here: the grid takes its data source only from
-            // gridOptions.
+            // The table id becomes the grid's ID.
+            gridOptions.ID = dataTableID;
             return DataGrid(htmlHelper, gridOptions, null);
         }
 
@@ -57,8 +57,8 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static MvcHtmlString DataGrid(this HtmlHelper htmlHelper, string dataTableID, DataGridOptions gridOptions, params DataGridColumn[] columns)
         {
-            // dataTableID is ignored; the data source comes only from gridOptions, and the columns
-            // are passed on as given.
+            // The table id becomes the grid's ID, and the columns are passed on as given.
+            gridOptions.ID = dataTableID;
             return DataGrid(htmlHelper, gridOptions, columns);
         }
 

@@ -48,6 +48,7 @@ namespace Branebex.Web.Controls.Mvc
             // Only formatters listed here are reported as DateTime; a new date pattern must be
             // added to both collections.
             DateFormatterList.Add(Formatter.CHSLongDate);
+            DateFormatterList.Add(Formatter.CHSLongDateNoSecond);
             DateFormatterList.Add(Formatter.CHSOnlyYearMonthDay);
             DateFormatterList.Add(Formatter.CHSShortDate);
             DateFormatterList.Add(Formatter.FullDate);

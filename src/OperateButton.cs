@@ -154,6 +154,8 @@ namespace Branebex.Web.Controls.Mvc
             //事件
             if (!string.IsNullOrEmpty(this.BeforeFun))
                 attributesList.Add("beforeFun", this.BeforeFun);
+            if (!string.IsNullOrEmpty(this.SuccessFun))
+                attributesList.Add("successFun", this.SuccessFun);
             // Each hook is written only when it is set, so the client sees no attribute at all for
             // an unset hook.
             if (!string.IsNullOrEmpty(this.CallBackFun))

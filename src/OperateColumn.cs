@@ -63,8 +63,9 @@ namespace Branebex.Web.Controls.Mvc
             StringBuilder sb = new StringBuilder();
 
             sb.Append("<th ");
+            // Each value is encoded for the attribute, as DataGridColumn.Render does.
             sb.Append(String.Join("", from item in propertyList select
-                                                string.Format(" {0}='{1}' ", item.Key, item.Value)));
+                                                string.Format(" {0}='{1}' ", item.Key, System.Web.HttpUtility.HtmlAttributeEncode(item.Value))));
 
             sb.AppendLine(">");
             sb.AppendLine(this.HeaderText);

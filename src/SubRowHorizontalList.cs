@@ -64,17 +64,17 @@ namespace Branebex.Web.Controls.Mvc
                 string del, partialEditor;
                 // Without a dot, the list is read as row.<ListElement>.DataSource.
                 string x = "row." + ListElement + ".DataSource";
-                // With a dot, e.g. "A.B.C", the text refers to data.A and data.B.C, so ListElement
-                // must contain only plain identifiers.
+                // With a dot, e.g. "A.B.C", the list is row.A.B.C, or null when row.A is null, so
+                // ListElement must contain only plain identifiers.
                 if (!string.IsNullOrEmpty(ListElement) && ListElement.IndexOf('.') > -1)
-                    x = "function(data){var ret; if(data." + ListElement.Trim().Split('.')[0].Trim() + " != null) ret=ret=data." + ListElement.Trim().Substring(ListElement.Trim().IndexOf('.') + 1).Trim();
+                    x = "(row." + ListElement.Trim().Split('.')[0].Trim() + " != null ? row." + ListElement.Trim() + " : null)";
                 string valElement = "";
-                if (!string.IsNullOrEmpty(ValueElement)) valElement = ", " + ValueElement;
+                if (!string.IsNullOrEmpty(ValueElement)) valElement = ", '" + ValueElement + "'";
                 string txtElement = "";
-                if (!string.IsNullOrEmpty(TextElement)) txtElement = ", " + TextElement;
-                // DataTable must be set before this is read, or DataTable.ID throws.
-                del = "$('#" + DataTable.ID + "')";
-                partialEditor = "'" + DataTable.ID + "'";
+                if (!string.IsNullOrEmpty(TextElement)) txtElement = ", '" + TextElement + "'";
+                // DataTable must be set before this is read; its table id is set as the grid renders.
+                del = "$('#" + DataTable.TableId + "')";
+                partialEditor = "'" + DataTable.TableId + "'";
                 sb.Add("function(value,row,index){var x = " + x + ";");
                 sb.Add("\r\nvar html = ''; if(x!=null) {\r\n");
                 sb.Add("    var itemIdName1= " + partialEditor + "; var dg = $('#'+itemIdName1).data('datagrid');");

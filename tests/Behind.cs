@@ -119,19 +119,37 @@ namespace Branebex.Web.Controls.Mvc.Tests
         /// </summary>
         public static void ScriptParses(params string[] scripts)
         {
-            var node = new ProcessStartInfo("node", "-e \"for (const s of JSON.parse(require('fs').readFileSync(0,'utf8'))) { try { new Function(s); } catch (e) { console.error(e.message + '\\n' + s); process.exitCode = 1; } }\"")
+            Node("for (const s of JSON.parse(require('fs').readFileSync(0,'utf8'))) { try { new Function(s); } catch (e) { console.error(e.message + '\\n' + s); process.exitCode = 1; } }",
+                JsonConvert.SerializeObject(scripts));
+        }
+
+        /// <summary>
+        /// Runs the script as the body of a function in node and gives back what it returns.
+        /// </summary>
+        public static string Runs(string script)
+        {
+            return Node("process.stdout.write(String(new Function(require('fs').readFileSync(0,'utf8'))()))", script);
+        }
+
+        private static string Node(string program, string input)
+        {
+            var node = new ProcessStartInfo("node", "-e \"" + program + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                StandardOutputEncoding = System.Text.Encoding.UTF8,
                 RedirectStandardError = true,
             };
             using (var process = Process.Start(node))
             {
-                process.StandardInput.Write(JsonConvert.SerializeObject(scripts));
+                var error = process.StandardError.ReadToEndAsync();
+                process.StandardInput.Write(input);
                 process.StandardInput.Close();
-                var error = process.StandardError.ReadToEnd();
+                var output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                Assert.True(process.ExitCode == 0, error);
+                Assert.True(process.ExitCode == 0, error.Result);
+                return output;
             }
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AngleSharp.Dom;
 using System.Linq;
 using System.Reflection;
 using System.Web;
@@ -48,7 +49,11 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var fromExtensions = new DataGridOptions { DataSourceUrl = "~/Orders/List" };
             Behind.Refused(() => html.DataGrid("orders", fromExtensions, new FieldColumn { FieldName = "Name" }));
             Assert.Equal("/app/Orders/List", fromExtensions.DataSourceUrl);
+            Assert.Equal("orders", fromExtensions.ID);
             Assert.Single(fromExtensions.Columns);
+            var withOptions = new DataGridOptions();
+            Behind.Refused(() => html.DataGrid("orders", withOptions));
+            Assert.Equal("orders", withOptions.ID);
             Behind.Refused(() => html.DataGrid("orders"));
         }
 
@@ -131,6 +136,8 @@ namespace Branebex.Web.Controls.Mvc.Tests
             delete.Text = "删除";
             delete.Handle = "Id";
             delete.OpreationColButtonStyle = OpreationColButtonStyles.Red;
+            delete.OnClick = "delSale(this,'hard')";
+            delete.SuccessFun = "reload";
             var column = new OperateColumn { HeaderText = "操作", Width = 80 };
             column.ButtonList.Add(edit);
             column.ButtonList.Add(delete);
@@ -147,16 +154,32 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("function(procsVal){ return procsVal.State == 1; }", buttons[0].GetAttribute("fun"));
             Assert.Equal("ff-btn ff-btn-small ff-btn-warning", buttons[1].ClassName);
             Assert.Equal("删除", buttons[1].QuerySelector("span.ff-txt-underline").TextContent);
+            Assert.Equal("handleMethodColButton(this),delSale(this,'hard')", buttons[1].GetAttribute("onclick"));
+            Assert.Equal("reload", buttons[1].GetAttribute("successFun"));
             Behind.ScriptParses("return " + buttons[0].GetAttribute("fun"));
         }
 
         [Fact]
         public void SubTableRowBecomesTheDetailFormatter()
         {
-            var grid = Grid();
-            grid.SubTableRow = new SubRowHorizontalList { ListElement = "Items", TextElement = "Name", ValueElement = "Id", IsShowCheck = true, IsShowDelete = true };
-            var options = Behind.Parses(grid.Render()).QuerySelector("div").GetAttribute("data-options");
-            Assert.Contains("view:detailview,detailFormatter:function(value,rowData,index){return (function(value,row,index){var x = row.Items.DataSource;", options);
+            var grid = Grid(null);
+            grid.SubTableRow = new SubRowHorizontalList { ListElement = "Order.Lines", TextElement = "Name", ValueElement = "LineId", IsShowCheck = true, IsShowDelete = true };
+            var page = Behind.Parses(grid.Render());
+            var wrapper = page.Body.FirstElementChild;
+            Assert.All(wrapper.ChildNodes.OfType<IText>(), text => Assert.True(string.IsNullOrWhiteSpace(text.Data), text.Data));
+            var cells = page.QuerySelectorAll("thead tr").Last().Children;
+            Assert.Equal(new[] { "编辑", "属性列表" }, cells.Select(th => th.TextContent));
+            Assert.StartsWith("field:'$edit',title:'编辑',", cells[0].GetAttribute("data-options"));
+            Assert.EndsWith("formatter:combineAttributeFormatter", cells[1].GetAttribute("data-options"));
+
+            var run = Behind.Runs(@"var named = [], document = 'document', detailview = {}, util = { getRedirctFormDataName: function(value, row, name){ return name; } };
+                var $ = function(selector){ named.push(selector); return { data: function(){ return { options: { dataResolver: { getText: function(item, name){ return item[name]; } } } }; }, off: function(){ return this; }, on: function(){ return this; } }; };
+                $.each = function(list, each){ list.forEach(function(item, i){ each(i, item); }); };
+                var options = ({" + wrapper.GetAttribute("data-options") + @"});
+                return [options.detailFormatter(null, { Name: '订单', Order: { Lines: [{ LineId: 1, Name: 'a' }, { LineId: 2, Name: 'b' }] } }, 0),
+                    options.detailFormatter(null, { Name: '订单', Order: null }, 1), named].join('|');");
+            Assert.Equal("<span class=\"label label-primary\" > 订单</span>1a2b<a data-index=0 data-grid=" + wrapper.Id
+                + " class=\"modify-monitor-item\" href=\"#\" >LineId</a>||#" + wrapper.Id + ",document", run);
         }
 
         [Fact]
