@@ -50,7 +50,7 @@ namespace Branebex.Web.Controls.Mvc
 
             builder.Append("<a ");
 
-            builder.Append(string.Join(" ", this.MergeAttributes(this.GetPropertyList()).Select(i => string.Format("{0}=\"{1}\"", i.Key, i.Value))));
+            builder.Append(string.Join(" ", this.MergeAttributes(this.GetPropertyList()).Select(i => string.Format("{0}=\"{1}\"", i.Key, System.Web.HttpUtility.HtmlEncode(i.Value)))));
 
             builder.AppendLine(">");
 

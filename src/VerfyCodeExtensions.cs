@@ -33,7 +33,7 @@ namespace Branebex.Web.Controls.Mvc
         // The input's id and name are the model field's, so the code binds to it; maxlength
         // limits entry to four characters.
         htmlBuilder.AppendFormat(@"<input onkeypress='Submit(this);' class='form-control keyboardNum' id='{0}'  type='text' size='4' maxlength='4' placeholder='验证码' name='{0}'/>",name);
-        htmlBuilder.AppendFormat(@"</div></div><div onclick='reCreate(this);'class='float_random fa fa-refresh'title='刷新验证码'> </div><span class='error-tip' data-placement='left'title=''></span>",url);
+        htmlBuilder.AppendFormat(@"</div></div><div onclick='reCreate(this);'class='float_random fa fa-refresh'title='刷新验证码'><img src='{0}' /></div><span class='error-tip' data-placement='left'title=''></span>",url);
 
         
         return MvcHtmlString.Create(htmlBuilder.ToString());

@@ -28,7 +28,9 @@ namespace Branebex.Web.Controls.Mvc.Tests
             button.Enable = true;
             button.IsPlain = false;
             button.Icon = ButtonIcon.Add;
+            button.OnClick = "save(\"draft\")";
             var a = Behind.Parses(button.Render()).QuerySelector("a");
+            Assert.Equal("save(\"draft\")", a.GetAttribute("onclick"));
             Assert.Equal("保存", a.TextContent.Trim());
             Assert.Equal("", a.ClassName);
             Assert.Equal("javascript:void(0)", a.GetAttribute("href"));
@@ -133,7 +135,8 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("Attachment", input.Id);
             Assert.Equal("42", input.GetAttribute("value"));
 
-            var span = Behind.Page(html.SingleUploaderFor(m => m.Attachment, new Dictionary<string, object> { { "data-role", "upload" } }).ToString()).QuerySelector("span");
+            var span = Behind.Page(html.SingleUploaderFor(m => m.Attachment, new Dictionary<string, object> { { "data-role", "upload" } }).ToString() + "<p>after</p>").QuerySelector("span");
+            Assert.Empty(span.Children);
             Assert.Equal("singleUploader", span.GetAttribute("type"));
             Assert.Equal("Attachment", span.Id);
             Assert.Equal("upload", span.GetAttribute("data-role"));
@@ -148,6 +151,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var input = page.QuerySelector("input");
             Assert.Equal("Code", input.GetAttribute("name"));
             Assert.Equal("Code", input.Id);
+            Assert.Equal("/Account/VerifyCode", page.QuerySelector("div[onclick='reCreate(this);'] img").GetAttribute("src"));
         }
 
         [Fact]

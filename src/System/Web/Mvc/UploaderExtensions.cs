@@ -128,7 +128,7 @@ namespace System.Web.Mvc
             {
                 SingleUploaderBuilder.MergeAttributes(attributes);
             }
-            return MvcHtmlString.Create(SingleUploaderBuilder.ToString(TagRenderMode.SelfClosing));
+            return MvcHtmlString.Create(SingleUploaderBuilder.ToString(TagRenderMode.Normal));
         } 
     }
 }
