@@ -102,22 +102,23 @@ namespace Branebex.Web.Controls.Mvc
             // "in .class" marker uses TreeCssClass instead of DateItemCss.
             this.ItemCssClass = this.TreeCssClass;
 
-            List<AccordionTreeDataItem> list = new List<AccordionTreeDataItem>();
+            List<AccordionTreeDataItem> list = this.DataItemList;
 
             // A fresh GUID serves as a synthetic root id, so parentless items gather under one
             // root list without clashing with a real MnuId.
             string mainMnuId = Guid.NewGuid().ToString();
-            // Items are shared references, so setting ParentMnuId here also changes the objects in
-            // DataItemList; after this a later render no longer sees them as roots.
-            list.AddRange(this.DataItemList);
-            list.ForEach(
-                x =>
-                {
-                    if (string.IsNullOrEmpty(x.ParentMnuId))
-                    {
-                        x.ParentMnuId = mainMnuId;
-                    }
-                });
+            // Parentless items are rendered from copies under that root, so the caller's items
+            // keep their ParentMnuId and a later render sees them as roots again.
+            this.DataItemList = list.Select(x => !string.IsNullOrEmpty(x.ParentMnuId) ? x : new AccordionTreeDataItem
+            {
+                MnuId = x.MnuId,
+                ParentMnuId = mainMnuId,
+                MnuOrder = x.MnuOrder,
+                MnuName = x.MnuName,
+                MnuProgram = x.MnuProgram,
+                MnuPic = x.MnuPic,
+                state = x.state
+            }).ToList();
             
             // The synthetic root has a null ParentMnuId, so GetTreeHtmlList treats it as root and
             // opens its list expanded.
@@ -127,6 +128,7 @@ namespace Branebex.Web.Controls.Mvc
                     MnuId = mainMnuId,
                     ParentMnuId = null
                 });
+            this.DataItemList = list;
 
             // The caller's attributes go on the root list, the plain tree's container.
             return result.Length > 0 ? result.Insert("<ul".Length, this.GetAttributesHtml()) : result;
@@ -229,26 +231,30 @@ namespace Branebex.Web.Controls.Mvc
                     }
                     else
                     {
-                        // A link is built only when both an OnClick template and a MnuProgram
-                        // exist; otherwise the item shows as plain encoded text.
-                        if (!string.IsNullOrWhiteSpace(this.OnClick) && !string.IsNullOrWhiteSpace(it.MnuProgram))
+                        // A click script is built only when both an OnClick template and a
+                        // MnuProgram exist; an item with a click script or a child list is a
+                        // collapse anchor pointing at its own child list, otherwise the item shows
+                        // as plain encoded text.
+                        bool isLink = !string.IsNullOrWhiteSpace(this.OnClick) && !string.IsNullOrWhiteSpace(it.MnuProgram);
+                        if (isLink || strSubMenu.Length > 0)
                         {
                             // The template's placeholder tokens are replaced by literal text; each
                             // value is JavaScript-escaped and then attribute-escaped because it
                             // lands inside a quoted script in an HTML attribute.
-                            strMenu = this.OnClick.Replace("TreeItemsMenu_MenuID_Value", EncodeScriptValue(it.MnuId))
+                            if (isLink)
+                                strMenu = this.OnClick.Replace("TreeItemsMenu_MenuID_Value", EncodeScriptValue(it.MnuId))
                                                  .Replace("TreeItemsMenu_URL_Value", EncodeScriptValue(this.Url.Content("~/" + it.MnuProgram)))
                                                  .Replace("TreeItemsMenu_Title_Value", EncodeScriptValue(it.MnuName));
 
                             if (it.MnuPic != null)
                             {
-                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'  {0} href='javascript:void(0)'><span class='fa menu-icon' style='background-image:url({2})' > </span>  {1}</a>",
-                                    strMenu, HttpUtility.HtmlEncode(it.MnuName), HttpUtility.HtmlAttributeEncode(this.Url.Content(it.MnuPic)));
+                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'  {0} href='#{3}'><span class='fa menu-icon' style='background-image:url({2})' > </span>  {1}</a>",
+                                    strMenu, HttpUtility.HtmlEncode(it.MnuName), HttpUtility.HtmlAttributeEncode(this.Url.Content(it.MnuPic)), this.GetTreeListId(it));
                             }
                             else
                             {
-                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'   {0} href='javascript:void(0)'><span class='fa menu-icon' style='background-image:url' >   </span>   {1}</a>",
-                                                           strMenu, HttpUtility.HtmlEncode(it.MnuName));
+                                strMenu = string.Format("<a class='list-group-item' data-toggle='collapse'   {0} href='#{2}'><span class='fa menu-icon' style='background-image:url' >   </span>   {1}</a>",
+                                                           strMenu, HttpUtility.HtmlEncode(it.MnuName), this.GetTreeListId(it));
                             }
 
                         }

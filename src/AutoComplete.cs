@@ -46,7 +46,7 @@ namespace Branebex.Web.Controls.Mvc {
 			Dictionary<string, string> options = new Dictionary<string, string>();
             // Unset nullable options are left out, so the client script keeps its own defaults.
             if (Width.HasValue) options.Add("width", Width.ToString());
-            if (ScrollHeight.HasValue) options.Add("max", ScrollHeight.ToString());
+            if (ScrollHeight.HasValue) options.Add("scrollHeight", ScrollHeight.ToString());
             // Booleans are lowercased to script literals, e.g. True becomes true.
             if (MatchContains.HasValue) options.Add("matchContains", MatchContains.ToString().ToLower());
             if (MustMatch.HasValue) options.Add("mustMatch", MustMatch.ToString().ToLower());

@@ -16,14 +16,14 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         public static MvcHtmlString CheckListTree(this HtmlHelper htmlHelper, ListTreeOptions listTreeOptions)
         {
-            var dataSource = listTreeOptions.ItemList;
-            // Roots are the items whose ParentValue is null; each root opens its own list_tree
-            // block.
-            var rootItems = dataSource.Where(i => i.ParentValue == null).ToList();
             if (listTreeOptions == null)
             {
                 listTreeOptions = new ListTreeOptions();
             }
+            var dataSource = listTreeOptions.ItemList;
+            // Roots are the items whose ParentValue is null; each root opens its own list_tree
+            // block.
+            var rootItems = dataSource.Where(i => i.ParentValue == null).ToList();
             if ((listTreeOptions.ItemName ?? "") == "")
             {
                 // The Guid suffix gives each unnamed tree a distinct item name, so checkboxes from

@@ -75,12 +75,12 @@ namespace Branebex.Web.Controls.Mvc
                 dataCollection.Add("onSelect", OnSelect);
             if (!String.IsNullOrEmpty(OnChange))
             {
-                // DateTime takes this first branch, so it gets onSelectDay only.
+                // DateTime takes both branches, so it gets the day and the time events.
                 if (TextBoxType == TextBoxType.Date || TextBoxType == TextBoxType.DateTime)
                 {
                     dataCollection.Add("onSelectDay", OnChange);
                 }
-                else if (TextBoxType == TextBoxType.DateTime || TextBoxType == TextBoxType.Time)
+                if (TextBoxType == TextBoxType.DateTime || TextBoxType == TextBoxType.Time)
                 {
                     dataCollection.Add("onSelectTime", OnChange);
                     dataCollection.Add("onSelectHour", OnChange);

@@ -45,11 +45,11 @@ namespace Branebex.Web.Controls.Mvc
             //width
             if (options.Width != null)
             {
-                // Width 0.5 gives "0.50%" and 200 gives "200px". "n2" follows the current culture,
-                // so separators can differ between servers.
+                // Width 0.5 gives "50%", as QQList turns its fractions into percents, and 200 gives
+                // "200px".
                 if (options.Width < 1 && options.Width != null)
                 {
-                    style.Add("width", options.Width.Value.ToString("n2") + "%");
+                    style.Add("width", (options.Width.Value * 100).ToString() + "%");
                 }
                 else
                 {

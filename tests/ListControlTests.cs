@@ -186,9 +186,11 @@ namespace Branebex.Web.Controls.Mvc.Tests
             box.TextField = "Name";
             box.ValueField = "Id";
             box.MatchContains = true;
+            box.ScrollHeight = 200;
             var page = Behind.Parses(box.Render());
             Assert.Equal("part", page.QuerySelector("#user").GetAttribute("data-role"));
             Assert.Equal("User", page.QuerySelector("#user_HiddenField").GetAttribute("name"));
+            Assert.Contains("scrollHeight:200", page.QuerySelector("#user").GetAttribute("data-options"));
         }
 
         [Fact]
@@ -239,6 +241,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             options.SelectedValues.Add("east");
             page = Behind.Page(Behind.Html().CheckListTree(options).ToString());
             Assert.Equal("checked", page.QuerySelector("li[ff-tree_branch]").GetAttribute("ff-preset"));
+            Assert.Equal("", Behind.Html().CheckListTree(null).ToString());
         }
 
         [Fact]
@@ -274,9 +277,11 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("\"false\"", div.GetAttribute("data-disabled"));
             options.IsSingleSelect = true;
             options.IsEnabled = false;
+            options.Width = 0.5;
             div = Behind.Page(Behind.Html().UserSelector(options).ToString()).QuerySelector("div");
             Assert.Contains("issingle: true", div.GetAttribute("data-options"));
             Assert.Equal("\"true\"", div.GetAttribute("data-disabled"));
+            Assert.Contains("width:50%", div.GetAttribute("style"));
         }
     }
 }

@@ -54,6 +54,9 @@ namespace Branebex.Web.Controls.Mvc.Tests
                 new AccordionTreeDataItem { MnuId = "user", ParentMnuId = "sys", MnuName = "用户", MnuProgram = "User/Index", MnuOrder = 1 },
                 new AccordionTreeDataItem { MnuId = "role", ParentMnuId = "sys", MnuName = "角色", MnuProgram = "Role/Index", MnuOrder = 2, MnuPic = "~/img/role.png" },
                 new AccordionTreeDataItem { MnuId = "help", ParentMnuId = "doc", MnuName = "帮助", MnuOrder = 1 },
+                new AccordionTreeDataItem { MnuId = "perm", ParentMnuId = "role", MnuName = "权限", MnuProgram = "Perm/Index", MnuOrder = 1 },
+                new AccordionTreeDataItem { MnuId = "group", ParentMnuId = "sys", MnuName = "分组", MnuOrder = 3 },
+                new AccordionTreeDataItem { MnuId = "member", ParentMnuId = "group", MnuName = "成员", MnuOrder = 1 },
             };
         }
 
@@ -91,19 +94,27 @@ namespace Branebex.Web.Controls.Mvc.Tests
                 Assert.Contains("in", list.ClassList);
                 Assert.Contains("itm", list.ClassList);
             }
-            Assert.Equal(2, page.QuerySelectorAll("ul").Length);
+            Assert.Equal(4, page.QuerySelectorAll("ul").Length);
             Assert.All(page.QuerySelectorAll(".panel-heading .menu-icon"), icon => Assert.Matches(@"background-image:url\(/app/", icon.GetAttribute("style")));
             var links = page.QuerySelectorAll("a.list-group-item");
-            Assert.Equal(2, links.Length);
-            Assert.All(links, a => Assert.Equal("javascript:void(0)", a.GetAttribute("href")));
+            Assert.Equal(new[] { "#navmnuuser", "#navmnurole", "#navmnuperm", "#navmnugroup" }, links.Select(a => a.GetAttribute("href")));
             Assert.Equal("open('/app/User/Index')", links[0].GetAttribute("onclick"));
+            Assert.Null(links[3].GetAttribute("onclick"));
 
-            var plain = Behind.Page(Accordion(true, null).Render());
+            var tree = Accordion(true, null);
+            var plain = Behind.Page(tree.Render());
             Assert.Equal("part", plain.Body.FirstElementChild.GetAttribute("data-role"));
             Assert.Equal("UL", plain.Body.FirstElementChild.TagName);
+            Assert.Equal(plain.Body.FirstElementChild.InnerHtml, Behind.Page(tree.Render()).Body.FirstElementChild.InnerHtml);
+            foreach (var (form, collapsed) in new[] { (page, 2), (plain, 4) })
+            {
+                var lists = form.QuerySelectorAll("ul.collapse:not(.in)");
+                Assert.Equal(collapsed, lists.Length);
+                Assert.All(lists, list => Assert.NotNull(form.QuerySelector("a[data-toggle=collapse][href='#" + list.Id + "']")));
+            }
 
             var boxes = Behind.Page(Accordion(null, true).Render()).QuerySelectorAll("input[type=checkbox]");
-            Assert.Equal(3, boxes.Length);
+            Assert.Equal(6, boxes.Length);
             Assert.All(boxes, box => Assert.Equal("menus", box.GetAttribute("name")));
             Assert.Equal("navchkuser", boxes[0].GetAttribute("value"));
         }
@@ -149,11 +160,13 @@ namespace Branebex.Web.Controls.Mvc.Tests
                 box.ID = box.Name = "birthday";
                 box.TextBoxType = type.Key;
                 box.Value = birthday;
+                box.OnChange = "changed";
                 var input = Behind.Page(box.Render()).QuerySelector("input");
                 Assert.Equal(type.Value.type, input.GetAttribute("type"));
                 Assert.Equal(type.Value.value ?? birthday.ToString(), input.GetAttribute("value"));
                 Assert.Equal("part", input.GetAttribute("data-role"));
                 if (type.Value.rel != null) Assert.EndsWith("type:true," + type.Value.rel + "}", input.GetAttribute("rel"));
+                if (type.Key == TextBoxType.DateTime) Assert.StartsWith("{with:\"true\",onSelectDay:\"changed\",onSelectTime:\"changed\",onSelectHour:\"changed\",onSelectMinute:\"changed\",", input.GetAttribute("rel"));
             }
 
             var required = Behind.Control<TextBox>();
