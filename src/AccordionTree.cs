@@ -222,8 +222,8 @@ namespace Branebex.Web.Controls.Mvc
                     if (this.IsCheckTree.HasValue && this.IsCheckTree.Value)
                     {
                         // The name attribute is shared by every checkbox so the selected values
-                        // post as one collection; the id joins Name and the per-item value.
-                        strMenu = string.Format("<label class='list-group-item'><input type=\"checkbox\" {0}  id=\"{2}_{3}\"  value=\"{3}\"  name=\"{2}\" />{1}</label>",
+                        // (the MnuIds) post as one collection; the id joins ID, "chk" and MnuId.
+                        strMenu = string.Format("<label class='list-group-item'><input type=\"checkbox\" id=\"{3}\"  value=\"{0}\"  name=\"{2}\" />{1}</label>",
                                 HttpUtility.HtmlAttributeEncode(it.MnuId),
                                 HttpUtility.HtmlEncode(it.MnuName),
                                 HttpUtility.HtmlAttributeEncode(this.Name),

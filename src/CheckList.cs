@@ -144,8 +144,9 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // When a field name is empty, the JSON keys fall back to "simple" and "detail",
                 // the same defaults CreateControl applies. For example, TextField "name",
-                // ValueField "id" and one item with text A and value 1 give '[{name:"A",id:"1"}]'.
-                validationList.Add("data-items", "'[" + string.Join(",", ItemList.Select(i => string.Format("{{{0}:\"{1}\",{2}:\"{3}\"}}", string.IsNullOrEmpty(this.TextField) ? "simple" : this.TextField, i.Text, string.IsNullOrEmpty(this.ValueField) ? "detail" : this.ValueField, i.Value))) + "]'");
+                // ValueField "id" and one item with text A and value 1 give '[{name:"A",id:"1"}]'; text
+                // and value are escaped for a JavaScript string.
+                validationList.Add("data-items", "'[" + string.Join(",", ItemList.Select(i => string.Format("{{{0}:\"{1}\",{2}:\"{3}\"}}", string.IsNullOrEmpty(this.TextField) ? "simple" : this.TextField, HttpUtility.JavaScriptStringEncode(i.Text), string.IsNullOrEmpty(this.ValueField) ? "detail" : this.ValueField, HttpUtility.JavaScriptStringEncode(Convert.ToString(i.Value))))) + "]'");
             }
             if (SelectedValues.Count > 0)
             {

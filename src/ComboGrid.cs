@@ -105,10 +105,11 @@ namespace Branebex.Web.Controls.Mvc
                 dicTextboxAttributes.Add("data-expand-height", Math.Ceiling(this.ComboGridOptions.Height.Value * 1.5).ToString());
             }
             // The value and text keys are always present, with an empty value when unset, so
-            // client script can read them without checking for a missing key.
+            // client script can read them without checking for a missing key. Quoted values are
+            // escaped for a JavaScript string.
             if (this.ComboGridOptions.SelectedValue != null && this.ComboGridOptions.SelectedValue.ToString() != "")
             {
-                dicTextboxAttributes.Add("data-value", "'" + this.ComboGridOptions.SelectedValue + "'");
+                dicTextboxAttributes.Add("data-value", "'" + HttpUtility.JavaScriptStringEncode(this.ComboGridOptions.SelectedValue.ToString()) + "'");
             }
             else
             {
@@ -116,7 +117,7 @@ namespace Branebex.Web.Controls.Mvc
             }
             if (!string.IsNullOrEmpty(this.ComboGridOptions.SelectedText))
             {
-                dicTextboxAttributes.Add("data-text", "'" + this.ComboGridOptions.SelectedText + "'");
+                dicTextboxAttributes.Add("data-text", "'" + HttpUtility.JavaScriptStringEncode(this.ComboGridOptions.SelectedText) + "'");
             }
             else
             {
@@ -128,7 +129,7 @@ namespace Branebex.Web.Controls.Mvc
             }
             if (!string.IsNullOrEmpty(this.ComboGridOptions.EmptyText))
             {
-                dicTextboxAttributes.Add("data-empty-text", "'" + this.ComboGridOptions.EmptyText + "'");
+                dicTextboxAttributes.Add("data-empty-text", "'" + HttpUtility.JavaScriptStringEncode(this.ComboGridOptions.EmptyText) + "'");
             }
             // Only an explicit false disables the picker; null counts as enabled.
             if (this.ComboGridOptions.IsEnabled != null && this.ComboGridOptions.IsEnabled == false)
@@ -170,8 +171,8 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(this.ComboGridOptions.EmptyText))
             {
                 txtValueBuild.Attributes.Add("value", this.ComboGridOptions.EmptyText);
-                txtValueBuild.Attributes.Add("data-empty-value", "'" + this.ComboGridOptions.EmptyText + "'");
-                txtValueBuild.Attributes.Add("data-restoretext", "'" + this.ComboGridOptions.EmptyText + "'");
+                txtValueBuild.Attributes.Add("data-empty-value", "'" + HttpUtility.JavaScriptStringEncode(this.ComboGridOptions.EmptyText) + "'");
+                txtValueBuild.Attributes.Add("data-restoretext", "'" + HttpUtility.JavaScriptStringEncode(this.ComboGridOptions.EmptyText) + "'");
             }
             if ((this.ComboGridOptions.IsEnabled != null && this.ComboGridOptions.IsEnabled == false))
             {

@@ -69,13 +69,9 @@ namespace Branebex.Web.Controls.Mvc
                 comboGridOptions.SelectedValue = modelMetadata.Model;
             }
             var validationAttributes = htmlHelper.GetUnobtrusiveValidationAttributes(name, modelMetadata);
-            if (htmlAttributes == null)
-            {
-                htmlAttributes = new Dictionary<string, string>();
-            }
-            // Add throws if the caller already passed a key that validation also produces, such as
-            // "data-val".
-            validationAttributes.ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
+            htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
+            // A key the caller already passed, such as "data-val", wins over validation's.
+            validationAttributes.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
             // GridOptions must be non-null here; a "~/" path is resolved against the application
             // root, e.g. "~/Grid/Data" becomes "/app/Grid/Data".
             if (!string.IsNullOrEmpty(comboGridOptions.GridOptions.DataSourceUrl))
@@ -139,11 +135,8 @@ namespace Branebex.Web.Controls.Mvc
             // Validation is taken from the value property, since that is the only field that is
             // posted.
             var validationAttributes = htmlHelper.GetUnobtrusiveValidationAttributes(name, modelMetadata1);
-            if (htmlAttributes == null)
-            {
-                htmlAttributes = new Dictionary<string, string>();
-            }
-            validationAttributes.ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
+            htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
+            validationAttributes.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
             if (!string.IsNullOrEmpty(comboGridOptions.GridOptions.DataSourceUrl))
             {
                 var jqHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);

@@ -47,6 +47,7 @@ namespace Branebex.Web.Controls.Mvc
             Combotree.SelectedValue = combotreeOptions.SelectedValue;
             Combotree.Name = combotreeOptions.Name; //文本域 带Name
             Combotree.DataCondition = combotreeOptions.DataCondition;
+            Combotree.Required = combotreeOptions.Required;
             if (attributes != null)
             {
                 var _attr = new Dictionary<string, string>();
@@ -71,24 +72,24 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(Style)) dictPropertyList.Add("style", Style);
             // Class is always emitted, empty when CssClass is null.
             dictPropertyList.Add("class", string.Format("{0}", (this.CssClass == null ? "" : this.CssClass)));
+            if (this.Required) dictPropertyList.Add("required", "required");
             Dictionary<string, string> dicTextboxAttributes = new Dictionary<string, string>();
             if (!(string.IsNullOrWhiteSpace(this.DataSourceUrl)))
             {
-                dicTextboxAttributes.Add("data-url", "'" + this.DataSourceUrl + "'");
+                dicTextboxAttributes.Add("data-url", "'" + HttpUtility.JavaScriptStringEncode(this.DataSourceUrl) + "'");
             }
             if (this.SelectedValue != null)
             {
-                dicTextboxAttributes.Add("data-value", "'" + this.SelectedValue.ToString() + "'");
+                dicTextboxAttributes.Add("data-value", "'" + HttpUtility.JavaScriptStringEncode(this.SelectedValue.ToString()) + "'");
             }
-            // The data-url and data-value values are wrapped in single quotes so the joined text
-            // reads like key:'value';key:'value'. An empty result still emits data-options with an
-            // empty value.
+            // The data-url and data-value values are escaped and wrapped in single quotes so the
+            // joined text reads like key:'value';key:'value'. An empty result still emits
+            // data-options with an empty value.
             dictPropertyList.Add("data-options", string.Join(";", dicTextboxAttributes.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
-            // Adding keys already set above, such as "id" or "class", throws instead of
-            // overriding.
+            // The caller's attributes override keys already set above, such as "id" or "class".
             Attributes.ToList().ForEach(it =>
             {
-                dictPropertyList.Add(it.Key, it.Value);
+                dictPropertyList[it.Key] = it.Value;
             });
             return dictPropertyList;
         }

@@ -59,10 +59,10 @@ namespace Branebex.Web.Controls.Mvc
 
             IDictionary<string, object> validatorAttrs = htmlHelper.GetUnobtrusiveValidationAttributes(fullPropertyName, metadata);
 
-            // Validation attributes are added with Add, so a caller attribute with the same key,
-            // such as data-val, throws instead of being overwritten.
-            if (htmlAttributes == null) htmlAttributes = new Dictionary<string, string>();
-            validatorAttrs.ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
+            // Validation attributes go into a copy of the caller's attributes; a caller attribute
+            // with the same key, such as data-val, wins.
+            htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
+            validatorAttrs.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
             return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.DropdownList.CreateControl(options, htmlAttributes)).Render());
         }

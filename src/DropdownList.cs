@@ -268,11 +268,10 @@ namespace Branebex.Web.Controls.Mvc
                 if (this.UrlParameters != null && this.UrlParameters.Count > 0)
                 {
                     // At this point the url always contains '?', so the extra parameters are
-                    // always joined with '&'. Keys and values are added as given, without URL
-                    // encoding.
+                    // always joined with '&'. Keys and values are URL-encoded.
                     url += string.Format(@"{0}{1}",
                         url.IndexOf("?") == -1 ? "?" : "&",
-                        string.Join("&", this.UrlParameters.Select(i => string.Format(@"{0}={1}", i.Key, i.Value))));
+                        string.Join("&", this.UrlParameters.Select(i => string.Format(@"{0}={1}", HttpUtility.UrlEncode(i.Key), HttpUtility.UrlEncode(i.Value)))));
                 }
 
                 // The url is escaped for a single-quoted JS string because data-options is
@@ -353,20 +352,21 @@ namespace Branebex.Web.Controls.Mvc
 
             #region ItemList
 
-            // These inserts change this.ItemList itself, so every call to GetPropertyList puts one
-            // more leading entry in front. The entry is added only for local data. With
+            // These inserts go into a copy of this.ItemList, so every call to GetPropertyList puts
+            // one leading entry in front. The entry is added only for local data. With
             // ItemSourceUrl set, the bind type goes to the server in the query string instead.
+            var itemList = new List<DropdownListItem>(this.ItemList);
             if (string.IsNullOrEmpty(this.ItemSourceUrl))
             {
                 if (this.BindType == DropdownListBindType.PleaseSelect)
                 {
                     // This creates a new item with the same text and value as the static
                     // PleaseSelectItem, not the shared instance.
-                    this.ItemList.Insert(0, new DropdownListItem() { Text = "--请选择--", Value = DropdownList.PLEASE_SELECT });
+                    itemList.Insert(0, new DropdownListItem() { Text = "--请选择--", Value = DropdownList.PLEASE_SELECT });
                 }
                 else if (this.BindType == DropdownListBindType.SelectAll)
                 {
-                    this.ItemList.Insert(0, new DropdownListItem() { Text = "--所有--", Value = DropdownList.SELECT_ALL });
+                    itemList.Insert(0, new DropdownListItem() { Text = "--所有--", Value = DropdownList.SELECT_ALL });
                 }
             }
 
@@ -376,15 +376,13 @@ namespace Branebex.Web.Controls.Mvc
 
             if (this.SelectedValue != null)
             {
-                // Only single-dimensional typed arrays such as int[] or string[] have System.Array
-                // as their direct base type, so they are sent as a JS array. For example, new[] {
-                // 1, 2 } becomes ['1','2']. Lists and other collections fall to the ToString
-                // branch.
-                if (this.SelectedValue.GetType().BaseType != typeof(System.Array)) configDict.Add("value", "'" + DropdownList.EncodeJsString(this.SelectedValue.ToString()) + "'");
+                // Arrays, lists and other collections other than a string are sent as a JS array.
+                // For example, new[] { 1, 2 } becomes ['1','2'].
+                if (!(this.SelectedValue is System.Collections.IEnumerable) || this.SelectedValue is string) configDict.Add("value", "'" + DropdownList.EncodeJsString(this.SelectedValue.ToString()) + "'");
                 else
                 {
                     List<string> array = new List<string>();
-                    foreach (var item in (System.Array)this.SelectedValue)
+                    foreach (var item in (System.Collections.IEnumerable)this.SelectedValue)
                     {
                         array.Add(item.ToString());
                     }
@@ -395,11 +393,11 @@ namespace Branebex.Web.Controls.Mvc
             #endregion
 
             #region Data
-            if (this.ItemList.Count > 0)
+            if (itemList.Count > 0)
             {
                 // Text and Value are both written as quoted strings. A numeric value such as -1
                 // becomes '-1' on the client, so it matches SelectedValue, which is also quoted.
-                configDict.Add("data", @"[" + string.Join(",", this.ItemList.Select<DropdownListItem, string>(i => string.Format("{{'text':'{0}','value':'{1}'}}", DropdownList.EncodeJsString(@i.Text), DropdownList.EncodeJsString(@i.Value)))) + @"]");
+                configDict.Add("data", @"[" + string.Join(",", itemList.Select<DropdownListItem, string>(i => string.Format("{{'text':'{0}','value':'{1}'}}", DropdownList.EncodeJsString(@i.Text), DropdownList.EncodeJsString(@i.Value)))) + @"]");
             }
             #endregion
 

@@ -31,14 +31,14 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Behind.Refused(() => html.DropdownList(options));
             Assert.Equal("/app/Kinds", options.ItemSourceUrl);
 
-            var attributes = Behind.Attributes();
+            // A caller's key that validation also writes is kept, and the caller's dictionary stays as it was.
+            var attributes = new Dictionary<string, string> { { "data-val", "true" } };
             var bound = new DropdownListOptions();
             Behind.Refused(() => html.DropdownListFor(m => m.Kind, bound, attributes));
             Assert.Equal("Kind", bound.ID);
             Assert.Equal("Kind", bound.Name);
             Assert.Equal("b", bound.SelectedValue);
-            Assert.Equal("true", attributes["data-val"]);
-            Assert.True(attributes.ContainsKey("data-val-required"));
+            Assert.Single(attributes);
         }
 
         [Fact]
@@ -71,7 +71,9 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var items = new List<DropdownListItem> { new DropdownListItem { Text = "乙", Value = "b" } };
             html.ViewData["String"] = items;
             var options = new DropdownListOptions();
-            Behind.Refused(() => html.DropDownListFor(m => m.Kind, options));
+            var attributes = new Dictionary<string, string> { { "data-val", "true" } };
+            Behind.Refused(() => html.DropDownListFor(m => m.Kind, options, attributes));
+            Assert.Single(attributes);
             Assert.Equal("b", options.SelectedValue);
             Assert.Equal("Kind", options.Name);
             Assert.Same(items, options.ItemList);
@@ -126,24 +128,26 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Behind.Refused(() => html.ComboGrid(untyped));
             Assert.Equal("请选择...", untyped.EmptyText);
 
-            var attributes = new Dictionary<string, string>();
+            var attributes = new Dictionary<string, string> { { "data-val", "true" } };
             var bound = new ComboGridOptions { GridOptions = new DataGridOptions { DataSourceUrl = "~/Kinds" } };
             Behind.Refused(() => html.ComboGridFor(m => m.Kind, bound, attributes));
             Assert.Equal("Kind", bound.Name);
             Assert.Equal("b", bound.SelectedValue);
             Assert.Equal("/app/Kinds", bound.GridOptions.DataSourceUrl);
             Assert.Equal(ControlResource.EmptyText, bound.EmptyText);
-            Assert.Equal("true", attributes["data-val"]);
 
             var withText = new ComboGridOptions { GridOptions = new DataGridOptions() };
-            Behind.Refused(() => html.ComboGridFor(m => m.Kind, m => m.KindName, withText));
+            Behind.Refused(() => html.ComboGridFor(m => m.Score, m => m.KindName, withText, attributes));
+            Assert.Single(attributes);
             Assert.Equal("乙", withText.SelectedText);
-            Assert.Equal("b", withText.SelectedValue);
+            Assert.Equal(3, withText.SelectedValue);
 
             // Behind the check the combo grid still builds its own grid, which meets the check too.
             var combo = Behind.Control<ComboGrid>();
-            combo.ComboGridOptions = new ComboGridOptions { ID = "kind", TextField = "Name", ValueField = "Id", GridOptions = new DataGridOptions() };
+            combo.ComboGridOptions = new ComboGridOptions { ID = "kind", TextField = "Name", ValueField = "Id", SelectedText = "O'Neil", GridOptions = new DataGridOptions() };
             Behind.Refused(() => combo.Render());
+            var properties = (IDictionary<string, string>)typeof(ComboGrid).GetMethod("GetPropertyList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(combo, null);
+            Assert.Contains("data-text:'O\\u0027Neil'", properties["data-options"]);
         }
 
         [Fact]
@@ -158,12 +162,17 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Equal("b", options.SelectedValue);
             Behind.Refused(() => html.CombotreeFor(m => m.Kind, new CombotreeOptions(), new Dictionary<string, object>()));
 
-            var tree = Behind.Control<Combotree>(Behind.Attributes());
+            var attributes = Behind.Attributes();
+            attributes.Add("class", "picker");
+            var tree = Behind.Control<Combotree>(attributes);
             tree.Enable = true;
             tree.ID = "kind";
             tree.DataSourceUrl = "/app/Kinds";
+            tree.Required = true;
             var select = Behind.Page(tree.Render()).QuerySelector("select");
             Assert.Equal("part", select.GetAttribute("data-role"));
+            Assert.Equal("picker", select.ClassName);
+            Assert.True(select.HasAttribute("required"));
             Assert.Equal("data-url:'/app/Kinds'", select.GetAttribute("data-options"));
         }
 

@@ -116,7 +116,8 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var boxes = Behind.Page(Accordion(null, true).Render()).QuerySelectorAll("input[type=checkbox]");
             Assert.Equal(6, boxes.Length);
             Assert.All(boxes, box => Assert.Equal("menus", box.GetAttribute("name")));
-            Assert.Equal("navchkuser", boxes[0].GetAttribute("value"));
+            Assert.Equal("user", boxes[0].GetAttribute("value"));
+            Assert.Equal("navchkuser", boxes[0].Id);
         }
 
         [Fact]

@@ -91,11 +91,14 @@ namespace System.Web.Mvc
             Expression<Func<TModel, TProperty>> expression, CombotreeOptions combotreeOptions,
             IDictionary<string, object> htmlAttributes)
         {
-            // The returned validation attributes are dropped here and only the caller's
-            // htmlAttributes are rendered, but the call is still needed to set Name and
-            // SelectedValue on the options.
-            TreeExtensionsHelper(htmlHelper, expression, combotreeOptions);
-             var combotree = Combotree(htmlHelper, combotreeOptions, htmlAttributes);
+            // The call sets Name and SelectedValue on the options; the caller's htmlAttributes are
+            // rendered along with the returned validation attributes, and win over them.
+            IDictionary<string, object> attributes = TreeExtensionsHelper(htmlHelper, expression, combotreeOptions);
+            foreach (var it in htmlAttributes ?? new Dictionary<string, object>())
+            {
+                attributes[it.Key] = it.Value;
+            }
+             var combotree = Combotree(htmlHelper, combotreeOptions, attributes);
             return combotree;
         }
 

@@ -94,15 +94,11 @@ namespace System.Web.Mvc
             //data-val-regex-pattern data-val-regex data-val-digits data-val-digits-pattern
             //实展上最主要的数据是在html当中追中上面的自定义属性，轻量级,较短
             var mvu = htmlHelper.GetUnobtrusiveValidationAttributes(controlName, modelMetaData);
-            if (htmlAttributes == null)
-            {
-                // A fresh dictionary lets the validation attributes be added even when the caller
-                // passed none.
-                htmlAttributes = new Dictionary<string, string>();
-            }
-            // Add throws on a duplicate key, so a caller attribute such as "data-val" that MVC
-            // also emits makes this call fail.
-            mvu.ToList()
+            // A copy of the caller's attributes, or a fresh dictionary when the caller passed none,
+            // takes the validation attributes.
+            htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
+            // A caller attribute such as "data-val" that MVC also emits wins.
+            mvu.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList()
                 .ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
             if (!String.IsNullOrEmpty(dropdownListOptions.ItemSourceUrl))
