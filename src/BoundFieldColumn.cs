@@ -55,9 +55,8 @@ namespace Branebex.Web.Controls.Mvc
 
             if (!string.IsNullOrEmpty(this.DefaultValue))
             {
-                // The value is wrapped in single quotes without escaping, so a quote inside it
-                // ends the script string early.
-                dic.Add("defaultValue", "'" + this.DefaultValue + "'");
+                // The value is escaped for a JavaScript string and wrapped in single quotes.
+                dic.Add("defaultValue", "'" + HttpUtility.JavaScriptStringEncode(this.DefaultValue) + "'");
             }
 
             string format = "val";

@@ -241,11 +241,13 @@ namespace Branebex.Web.Controls.Mvc
 
                     // After the first load, the loaded data is put back through pagerFilter, and
                     // the pager is set to the server total and the configured page size, which
-                    // defaults to 10.
+                    // defaults to 10; the loads that follow leave the grid as it is.
                     stringBuilder.AppendLine($"<script type=\"text/javascript\">");
                     stringBuilder.AppendLine("    $(function(){");
                     stringBuilder.AppendLine("     $('#" + TableId + "').datagrid({");
                     stringBuilder.AppendLine("     onLoadSuccess:function(data){");
+                    // Once pagerFilter is in place the grid is set up, so the loads below end here.
+                    stringBuilder.AppendLine("if ($(this).datagrid('options').loadFilter == pagerFilter) return;");
                     stringBuilder.AppendLine("	 $(this).datagrid({");
                     stringBuilder.AppendLine("	 loadFilter:pagerFilter");
                     stringBuilder.AppendLine("});");
@@ -393,10 +395,9 @@ namespace Branebex.Web.Controls.Mvc
             }
             if (this.IsPagination)
             {
-                attrs.Add("pageSize", this.PageSize.ToString());
-                // PageSize must have a value whenever IsPagination is true. Both the Contains
-                // check and the insert below read PageSize.Value.
-                if (!this.pageList.Contains(this.PageSize.Value))
+                // An unset PageSize counts as 10, as in the pager script.
+                attrs.Add("pageSize", this.PageSize.GetValueOrDefault(10).ToString());
+                if (!this.pageList.Contains(this.PageSize.GetValueOrDefault(10)))
                 {
                     // The sizes here are in ascending order, so i counts the entries that are not
                     // larger than PageSize, and that count is where the new size goes. For
@@ -405,10 +406,10 @@ namespace Branebex.Web.Controls.Mvc
                     int i = 0;
                     this.pageList.ForEach(x =>
                     {
-                        if (x > this.PageSize.Value) return;
+                        if (x > this.PageSize.GetValueOrDefault(10)) return;
                         i++;
                     });
-                    pageList.Insert(i, this.PageSize.Value);
+                    pageList.Insert(i, this.PageSize.GetValueOrDefault(10));
 
                     // The pageList option is emitted only when a custom size was inserted;
                     // otherwise the client default applies. The Contains check above stops a

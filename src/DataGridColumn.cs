@@ -203,13 +203,13 @@ namespace Branebex.Web.Controls.Mvc
             }
             else if (null != this.Width)
             {
-                // A width below 1.0 is treated as a fraction and shown as a whole percent using
-                // the current culture's format, e.g. 0.25 gives "25 %" or "25%". Exactly 1.0 falls
-                // to the pixel branch and gives "1px".
+                // A width below 1.0 is treated as a fraction and shown as a whole percent, e.g.
+                // 0.25 gives "25%", whatever the server's culture. Exactly 1.0 falls to the pixel
+                // branch and gives "1px".
                 if (this.Width < 1.0)
-                    sb.AppendFormat(" width='{0}'", this.Width.Value.ToString("p0"));
+                    sb.AppendFormat(" width='{0}'", (this.Width.Value * 100).ToString("0", System.Globalization.CultureInfo.InvariantCulture) + "%");
                 else
-                    sb.AppendFormat(" width='{0}'", this.Width.Value + "px");
+                    sb.AppendFormat(" width='{0}'", this.Width.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "px");
             }
 
             sb.AppendLine("> ");

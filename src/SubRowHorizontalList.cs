@@ -90,8 +90,8 @@ namespace Branebex.Web.Controls.Mvc
                 if (IsShowDelete)
                 {
                     // off then on keeps a single document-level handler, so rendering many rows
-                    // does not stack click handlers.
-                    sb.Add("$(document).off(\"click\",\".delete-row-item\").on(\"click\",\".delete-row-item\", function(e){e.stopImmediatePropagation(); var grid = " + del.Replace("'", "\"") + "; var url = '/CRUDExtCmd/DeleteCommand?selfdsource=" + ListElement + "&selfdsourcePropertyName=" + ValueElement + "&selfdsourcePropertyValue='+util.getRedirctFormDataName(value, row" + valElement + "); $.getJSON(url,function(r){ }); grid.datagrid('deleteRow', e.target.dataset.index);});");
+                    // does not stack click handlers; it reads the clicked row by its data-index.
+                    sb.Add("$(document).off(\"click\",\".delete-row-item\").on(\"click\",\".delete-row-item\", function(e){e.stopImmediatePropagation(); var grid = " + del.Replace("'", "\"") + "; var url = '/CRUDExtCmd/DeleteCommand?selfdsource=" + ListElement + "&selfdsourcePropertyName=" + ValueElement + "&selfdsourcePropertyValue='+util.getRedirctFormDataName(value, grid.datagrid('getRows')[e.target.dataset.index]" + valElement + "); $.getJSON(url,function(r){ }); grid.datagrid('deleteRow', e.target.dataset.index);});");
                 }
                 sb.Add("\r\n");
                 sb.Add("}");

@@ -75,6 +75,22 @@ namespace Branebex.Web.Controls.Mvc.Tests
             Assert.Contains("$('#" + table.Id + "')", page.Body.InnerHtml);
             Assert.Contains("pageList:[10,20,30,50,100,200,500]", wrapper.GetAttribute("data-options"));
 
+            // The first load sets the pager up once; the loads it starts do not start it again.
+            Assert.Equal("1", Behind.Runs(@"var loads = 0, grids = {}, console = { log: function(){} };
+                var $ = function(s){ if (typeof s == 'function') return s(); if (typeof s != 'string') return s;
+                    return grids[s] = grids[s] || { opts: {}, datagrid: function(a, d){
+                        if (typeof a == 'object') { Object.assign(this.opts, a); return this; }
+                        if (a == 'options') return this.opts;
+                        if (a == 'getPager') return { pagination: function(){} };
+                        if (++loads > 9) throw new Error('loads without end');
+                        this.opts.onLoadSuccess.call(this, this.opts.loadFilter ? this.opts.loadFilter.call(this, d) : d); } }; };
+                " + string.Join("\n", page.QuerySelectorAll("script").Select(e => e.TextContent)) + @"
+                var grid = $('#" + table.Id + @"'); grid.opts.onLoadSuccess.call(grid, { total: 2, rows: [1, 2] });
+                return loads;"));
+
+            grid.PageSize = null;
+            Assert.Contains("pageSize:10,", Behind.Page(grid.Render()).Body.FirstElementChild.GetAttribute("data-options"));
+
             grid.IsShow = false;
             Assert.Equal("", grid.Render());
         }
@@ -146,6 +162,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
 
             var th = Behind.Parses(grid.Render()).QuerySelector("th");
             Assert.Equal("操作", th.TextContent.Trim());
+            Assert.Equal("80", th.GetAttribute("width"));
             var attrList = th.GetAttribute("attrList");
             var template = Behind.Page(attrList.Substring(attrList.IndexOf("<ul")));
             var buttons = template.QuerySelectorAll("li.actionButton a");
@@ -180,6 +197,17 @@ namespace Branebex.Web.Controls.Mvc.Tests
                     options.detailFormatter(null, { Name: '订单', Order: null }, 1), named].join('|');");
             Assert.Equal("<span class=\"label label-primary\" > 订单</span>1a2b<a data-index=0 data-grid=" + wrapper.Id
                 + " class=\"modify-monitor-item\" href=\"#\" >LineId</a>||#" + wrapper.Id + ",document", run);
+
+            // Deleting a row's item asks the server about that row, not the last one formatted.
+            Assert.EndsWith("selfdsourcePropertyValue=1", Behind.Runs(@"var url, click, document = 'document', detailview = {}, util = { getRedirctFormDataName: function(value, row, name){ return row[name]; } };
+                var rows = [{ Name: 'a', LineId: 1, Order: { Lines: [] } }, { Name: 'b', LineId: 2, Order: { Lines: [] } }];
+                var $ = function(){ return { data: function(){ return { options: { dataResolver: { getText: function(item, name){ return item[name]; } } } }; },
+                    off: function(){ return this; }, on: function(e, s, f){ click = f; return this; }, datagrid: function(a){ return a == 'getRows' ? rows : null; } }; };
+                $.each = function(){}; $.getJSON = function(u){ url = u; };
+                var options = ({" + wrapper.GetAttribute("data-options") + @"});
+                rows.forEach(function(row, i){ options.detailFormatter(null, row, i); });
+                click({ stopImmediatePropagation: function(){}, target: { dataset: { index: 0 } } });
+                return url;"));
         }
 
         [Fact]
