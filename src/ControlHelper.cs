@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Web;
 
 namespace Branebex.Web.Controls.Mvc
@@ -9,17 +9,18 @@ namespace Branebex.Web.Controls.Mvc
     {
         /// <summary>
         /// Keyed by the HttpContext instance itself, so each request gets its own list of emitted
-        /// script keys. Entries are never removed here.
+        /// script keys. The keys are held weakly, so an entry goes with its request.
         /// </summary>
-        private static readonly ConcurrentDictionary<HttpContext, IList<string>> HttpContextsToDcriptKeyListMaps;
+        private static readonly ConditionalWeakTable<HttpContext, IList<string>> HttpContextsToDcriptKeyListMaps;
 
         static ControlHelper()
         {
-            HttpContextsToDcriptKeyListMaps = new ConcurrentDictionary<HttpContext, IList<string>>();
+            HttpContextsToDcriptKeyListMaps = new ConditionalWeakTable<HttpContext, IList<string>>();
 
-            // Runs once per AppDomain; HttpContext.Current is null outside a request, and
-            // ConcurrentDictionary throws on a null key.
-            HttpContextsToDcriptKeyListMaps.TryAdd(HttpContext.Current, new List<string>());
+            // Runs once per AppDomain; HttpContext.Current is null outside a request, and then
+            // there is no request to add.
+            if (HttpContext.Current != null)
+                HttpContextsToDcriptKeyListMaps.Add(HttpContext.Current, new List<string>());
         }
 
         /// <summary>
@@ -60,14 +61,13 @@ namespace Branebex.Web.Controls.Mvc
         {
             IList<string> keys;
 
-            // If two threads race for the same context, TryAdd keeps only the first list, and the
-            // loser returns a list that is not stored.
+            // If two threads race for the same context, GetValue stores only the first list and
+            // returns it to both.
             bool hasValue = HttpContextsToDcriptKeyListMaps.TryGetValue(httpContext, out keys);
 
             if (!hasValue)
             {
-                keys = new List<string>();
-                HttpContextsToDcriptKeyListMaps.TryAdd(httpContext, keys);
+                keys = HttpContextsToDcriptKeyListMaps.GetValue(httpContext, context => new List<string>());
             }
             return keys;
         }

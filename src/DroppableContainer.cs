@@ -87,11 +87,11 @@ namespace Branebex.Web.Controls.Mvc
             {
                 style += "height:200px;";
             }
-            // A background colour is written only when no BackgroundUrl is set; with a picture the
-            // img element fills the box instead.
+            // A background colour is written only when one is set and no BackgroundUrl is set;
+            // with a picture the img element fills the box instead.
             if (string.IsNullOrEmpty(BackgroundUrl))
             {
-                if (BackgroundColor != null)
+                if (!BackgroundColor.IsEmpty)
                 {
                     style = style + "background-color:" + ColorHelper.ToRGBString(BackgroundColor) + ";";
                 }
@@ -102,7 +102,7 @@ namespace Branebex.Web.Controls.Mvc
                 // makes the border visible.
                 style += "border-style:solid;";
                 style = style + "border-width:" + BorderWidth.Value.ToString() + "px;";
-                if (BorderColor != null)
+                if (!BorderColor.IsEmpty)
                 {
                     style = style + "border-color:" + ColorHelper.ToRGBString(BorderColor) + ";";
                 }
@@ -164,15 +164,15 @@ namespace Branebex.Web.Controls.Mvc
                     {
                         string itemString = "";
                         // Each item becomes a five-element array of title, value, icon, left, top;
-                        // for example ["A","1","i.png",10,20]. The three strings are put in double
-                        // quotes as they stand.
+                        // for example ["A","1","i.png",10,20]. The three strings are escaped and
+                        // put in double quotes.
                         this.DraggableInfo.ItemList.ForEach(delegate(DraggableItemPosition x)
                         {
                             if (itemString != "")
                             {
                                 itemString = itemString + ",";
                             }
-                            itemString = itemString + "[" + string.Format("\"{0}\",\"{1}\",\"{2}\",{3},{4}", x.Title, x.Value, x.Icon, x.Left, x.Top) + "]";
+                            itemString = itemString + "[" + string.Format("\"{0}\",\"{1}\",\"{2}\",{3},{4}", HttpUtility.JavaScriptStringEncode(x.Title), HttpUtility.JavaScriptStringEncode(x.Value), HttpUtility.JavaScriptStringEncode(x.Icon), x.Left, x.Top) + "]";
                         });
                         // The itemdata key is added only for a non-empty list, so an empty list
                         // sends nothing rather than [].
@@ -184,7 +184,7 @@ namespace Branebex.Web.Controls.Mvc
                 jpostoptionsPara.Add("itemheight", this.DraggableInfo.ItemHeight.ToString());
             }
 
-            if (this.ForeColor != null)
+            if (!this.ForeColor.IsEmpty)
             {
                 jpostoptionsPara.Add("color", "'" + ColorHelper.ToRGBString(this.ForeColor) + "'");
             }

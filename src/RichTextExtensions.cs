@@ -54,12 +54,9 @@ namespace Branebex.Web.Controls.Mvc
             //获取验证规则
             IDictionary<string, object> validationAttributes = htmlHelper.GetUnobtrusiveValidationAttributes(fieldName, metadata);
 
-            if (htmlAttributes == null)
-            {
-                htmlAttributes = new Dictionary<string, string>();
-            }
+            htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
 
-            validationAttributes.ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
+            validationAttributes.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
             Branebex.Web.Controls.Mvc.RichText control = (Branebex.Web.Controls.Mvc.RichText)Branebex.Web.Controls.Mvc.RichText.CreateControl(richTextOptions, htmlAttributes);
 

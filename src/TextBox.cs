@@ -95,8 +95,8 @@ namespace Branebex.Web.Controls.Mvc
                 stringsplit = String.Join(",", dataCollection.Select(i => string.Format("{0}:\"{1}\"", i.Key, i.Value))) + ",";
             }
 
-            // class is always emitted, empty when CssClass is null.
-            attributes.Add("class", string.Format("{0}", string.IsNullOrEmpty(CssClass) ? "" : CssClass));
+            // class is emitted only for a CssClass, so otherwise the caller's class is kept.
+            if (!string.IsNullOrEmpty(CssClass)) attributes.Add("class", CssClass);
 
             if (TextBoxType == TextBoxType.DateTime)
             {

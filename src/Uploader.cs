@@ -53,9 +53,9 @@ namespace Branebex.Web.Controls.Mvc
             // On success the raw response is stored in #FileNames and passed to uploadifyComplete
             // before parsing; the page must provide both.
             sb.AppendLine("  onUploadSuccess: function (file, data, response){$('#FileNames').val(data);uploadifyComplete(data);");
-            // The response must be JSON with path and name; the link is '/Files' plus path, e.g.
-            // path '/a.doc' gives '/Files/a.doc'.
-            sb.AppendLine("var data=$.parseJSON(data);var cnt=$('<a target=\"_blank\"></a>').attr('href','/Files'+data.path).text(data.name);");
+            // The response must be JSON with path and name; the link is the application's '/Files'
+            // plus path, e.g. path '/a.doc' gives '/Files/a.doc' at the site root.
+            sb.AppendLine("var data=$.parseJSON(data);var cnt=$('<a target=\"_blank\"></a>').attr('href','" + Url.Content("~/Files") + "'+data.path).text(data.name);");
             sb.AppendLine("$('#filenamelist').empty().append(cnt).append(document.createTextNode(';'));");
             sb.AppendLine("}});});");
             sb.AppendLine("\r\n </script>");

@@ -177,6 +177,8 @@ namespace Branebex.Web.Controls.Mvc.Tests
         {
             Behind.Request("");
             var request = HttpContext.Current;
+            // The first use may come outside a request.
+            HttpContext.Current = null;
             Assert.False(request.IsRegisterScript("jquery"));
             request.RegisterScript("jquery");
             Assert.True(request.IsRegisterScript("jquery"));

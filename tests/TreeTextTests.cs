@@ -125,19 +125,19 @@ namespace Branebex.Web.Controls.Mvc.Tests
         {
             var html = Html();
             Behind.Refused(() => html.TextBox(new TextBoxOptions()));
-            var attributes = new Dictionary<string, string>();
+            var attributes = new Dictionary<string, string> { { "data-val", "true" } };
             var name = new TextBoxOptions();
             Behind.Refused(() => html.TextBoxFor(m => m.Name, name, attributes));
             Assert.Equal("Name", name.Name);
             Assert.Equal("张三", name.Value);
-            Assert.Equal("true", attributes["data-val"]);
+            Assert.Single(attributes);
 
             var month = new TextBoxOptions { TextBoxType = TextBoxType.Month };
             Behind.Refused(() => html.TextBoxFor(m => m.Birthday, month));
             Assert.Equal("1990-03", month.Value);
             var day = new TextBoxOptions { TextBoxType = TextBoxType.yyyyMMdd };
             Behind.Refused(() => html.TextBoxFor(m => m.Birthday, day));
-            Assert.Equal(new DateTime(1990, 3, 15).ToString("yyyy/MM/dd"), day.Value);
+            Assert.Equal("1990/03/15", day.Value);
             Behind.Refused(() => html.DateTimeBox(new TextBoxOptions { TextBoxType = TextBoxType.DateTime }));
         }
 
@@ -235,7 +235,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
             var page = Behind.Parses(box.Render());
             var div = page.QuerySelector("div#desk");
             Assert.Equal("part", div.GetAttribute("data-role"));
-            Assert.Equal("width:300px;height:200px;background-color:;", div.GetAttribute("style"));
+            Assert.Equal("width:300px;height:200px;", div.GetAttribute("style"));
             Behind.ScriptParses("return {" + div.GetAttribute("jpostoptions") + "};");
             Assert.Equal(2, page.QuerySelectorAll("script").Length);
             Assert.NotNull(page.QuerySelector("script#desk_jpost"));

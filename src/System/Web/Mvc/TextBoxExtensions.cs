@@ -62,17 +62,17 @@ namespace System.Web.Mvc
 
             if (textBoxOptions.TextBoxType == TextBoxType.yyyyMMdd && textBoxOptions.Value != null)
             {
-                // yyyyMMdd boxes use slashes, for example 2024-03-15 becomes "2024/03/15"; the
-                // format string's separators follow the current culture's date separator.
-                textBoxOptions.Value = Convert.ToDateTime(metadata.Model).ToString("yyyy/MM/dd");
+                // yyyyMMdd boxes use slashes, for example 2024-03-15 becomes "2024/03/15", whatever
+                // the current culture's date separator.
+                textBoxOptions.Value = Convert.ToDateTime(metadata.Model).ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             IDictionary<string, object> validatorAttrs = htmlHelper.GetUnobtrusiveValidationAttributes(fullPropertyName, metadata);
 
-            if (htmlAttributes == null) htmlAttributes = new Dictionary<string, string>();
-            // Validation attributes are merged with Add, so a caller attribute sharing a key
-            // throws; a null attribute value would throw on ToString.
-            validatorAttrs.ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
+            htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
+            // Validation attributes are merged into a copy of the caller's attributes, which win
+            // on a shared key; a null attribute value would throw on ToString.
+            validatorAttrs.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
             return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.TextBox.CreateControl(textBoxOptions, htmlAttributes)).Render());
         }
