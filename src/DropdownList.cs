@@ -352,8 +352,8 @@ namespace Branebex.Web.Controls.Mvc
 
             #region ItemList
 
-            // These inserts go into a copy of this.ItemList, so every call to GetPropertyList puts
-            // one leading entry in front. The entry is added only for local data. With
+            // These inserts go into a copy of this.ItemList, so each call to GetPropertyList puts
+            // exactly one leading entry in front. The entry is added only for local data. With
             // ItemSourceUrl set, the bind type goes to the server in the query string instead.
             var itemList = new List<DropdownListItem>(this.ItemList);
             if (string.IsNullOrEmpty(this.ItemSourceUrl))
