@@ -137,6 +137,7 @@ namespace Branebex.Web.Controls.Mvc.Tests
                 "return " + Options(columns[11])["dataIndex"]);
             Assert.Contains("formatContent(tables['Order']['Code'],0,'',fmt)", Options(columns[2])["formatter"]);
             Assert.Contains("formatContent(val,", Options(new BoundFieldColumn { FieldName = "Name" })["formatter"]);
+            Assert.Equal(Helper.FormatterType.DateTime, FormatterHelper.GetFormatterType(Formatter.CHSLongDateNoSecond));
         }
 
         [Fact]
