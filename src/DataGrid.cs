@@ -396,8 +396,9 @@ namespace Branebex.Web.Controls.Mvc
             if (this.IsPagination)
             {
                 // An unset PageSize counts as 10, as in the pager script.
-                attrs.Add("pageSize", this.PageSize.GetValueOrDefault(10).ToString());
-                if (!this.pageList.Contains(this.PageSize.GetValueOrDefault(10)))
+                int pageSize = this.PageSize.GetValueOrDefault(10);
+                attrs.Add("pageSize", pageSize.ToString());
+                if (!this.pageList.Contains(pageSize))
                 {
                     // The sizes here are in ascending order, so i counts the entries that are not
                     // larger than PageSize, and that count is where the new size goes. For
@@ -406,10 +407,10 @@ namespace Branebex.Web.Controls.Mvc
                     int i = 0;
                     this.pageList.ForEach(x =>
                     {
-                        if (x > this.PageSize.GetValueOrDefault(10)) return;
+                        if (x > pageSize) return;
                         i++;
                     });
-                    pageList.Insert(i, this.PageSize.GetValueOrDefault(10));
+                    pageList.Insert(i, pageSize);
 
                     // The pageList option is emitted only when a custom size was inserted;
                     // otherwise the client default applies. The Contains check above stops a
