@@ -85,21 +85,21 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         protected IDictionary<string, string> GetPropertyList()
         {
-            Dictionary<string, string> autoCompleteProerptyDic = new Dictionary<string, string>();
-            autoCompleteProerptyDic.Add("editor", "combogrid");
+            Dictionary<string, string> autoCompletePropertyDic = new Dictionary<string, string>();
+            autoCompletePropertyDic.Add("editor", "combogrid");
 
 
             // Unset nullable options are left out entirely, so the client default applies.
             if (this.ScrollHeight.HasValue)
-                autoCompleteProerptyDic.Add("scrollHeight", this.ScrollHeight.ToString());
+                autoCompletePropertyDic.Add("scrollHeight", this.ScrollHeight.ToString());
             // bool.ToString gives "True"/"False", which is lowercased to be a valid script
             // literal.
             if (this.MatchContains.HasValue)
-                autoCompleteProerptyDic.Add("matchContains", this.MatchContains.ToString().ToLower());
+                autoCompletePropertyDic.Add("matchContains", this.MatchContains.ToString().ToLower());
             if (this.MustMatch.HasValue)
-                autoCompleteProerptyDic.Add("mustMatch", this.MustMatch.ToString().ToLower());
+                autoCompletePropertyDic.Add("mustMatch", this.MustMatch.ToString().ToLower());
             if (this.AutoFill.HasValue)
-                autoCompleteProerptyDic.Add("autoFill", this.AutoFill.ToString().ToLower());
+                autoCompletePropertyDic.Add("autoFill", this.AutoFill.ToString().ToLower());
 
 
             // Same mandatory-field checks and exception messages as DropdownListColumn; the order
@@ -107,7 +107,7 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(this.Url))
             {
                 UrlHelper url = new UrlHelper(HttpContext.Current.Request.RequestContext);
-                autoCompleteProerptyDic.Add("url", "'" + url.Content(this.Url) + "'");
+                autoCompletePropertyDic.Add("url", "'" + url.Content(this.Url) + "'");
             }
             else
             {
@@ -115,21 +115,21 @@ namespace Branebex.Web.Controls.Mvc
             }
 
             if (!string.IsNullOrEmpty(FieldName))
-                autoCompleteProerptyDic.Add("field", @"'{0}'".FormatEx(FieldName));
+                autoCompletePropertyDic.Add("field", @"'{0}'".FormatEx(FieldName));
             else
             {
                 throw new Exception("字段名称不能为空！");
             }
 
             if (!string.IsNullOrEmpty(TextField))
-                autoCompleteProerptyDic.Add("textField", @"'{0}'".FormatEx(TextField));
+                autoCompletePropertyDic.Add("textField", @"'{0}'".FormatEx(TextField));
             else
             {
                 throw new Exception("显示名称不能为空！");
             }
 
             if (!string.IsNullOrEmpty(ValueField))
-                autoCompleteProerptyDic.Add("valueField", @"'{0}'".FormatEx(ValueField));
+                autoCompletePropertyDic.Add("valueField", @"'{0}'".FormatEx(ValueField));
             else
             {
                 throw new Exception("值字段名称不能为空！");
@@ -139,11 +139,11 @@ namespace Branebex.Web.Controls.Mvc
             // The default returns the TextField property of the row, e.g. TextField "Name" gives
             // function(row){ return row.Name;}.
             if (!string.IsNullOrEmpty(CustomFormatterFun))
-                autoCompleteProerptyDic.Add("formatter", CustomFormatterFun);
+                autoCompletePropertyDic.Add("formatter", CustomFormatterFun);
             else
             {
                 // The doubled braces are escapes for a literal brace in the format string.
-                autoCompleteProerptyDic.Add("formatter", @"function(row){{ return row.{0};}}".FormatEx(TextField));
+                autoCompletePropertyDic.Add("formatter", @"function(row){{ return row.{0};}}".FormatEx(TextField));
             }
 
 
@@ -156,14 +156,14 @@ namespace Branebex.Web.Controls.Mvc
                     Validator = new ValidatorBox();
                 }
 
-                autoCompleteProerptyDic.Add("validType", "'{0}'".FormatEx(Validator.ValidatorClass));
+                autoCompletePropertyDic.Add("validType", "'{0}'".FormatEx(Validator.ValidatorClass));
 
-                autoCompleteProerptyDic.Add("validParams", ConvertToJson.ToJson<Dictionary<string, string>>(Validator.GetOptions()).Replace("\"", "'"));
+                autoCompletePropertyDic.Add("validParams", ConvertToJson.ToJson<Dictionary<string, string>>(Validator.GetOptions()).Replace("\"", "'"));
             }
 
 
 
-            return autoCompleteProerptyDic;
+            return autoCompletePropertyDic;
         }
 
         /// <summary>

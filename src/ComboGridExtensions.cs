@@ -76,8 +76,8 @@ namespace Branebex.Web.Controls.Mvc
             // root, e.g. "~/Grid/Data" becomes "/app/Grid/Data".
             if (!string.IsNullOrEmpty(comboGridOptions.GridOptions.DataSourceUrl))
             {
-                var jqHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
-                comboGridOptions.GridOptions.DataSourceUrl = jqHelper.Content(comboGridOptions.GridOptions.DataSourceUrl);
+                var urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+                comboGridOptions.GridOptions.DataSourceUrl = urlHelper.Content(comboGridOptions.GridOptions.DataSourceUrl);
             }
             if (string.IsNullOrEmpty(comboGridOptions.EmptyText))
             {
@@ -120,27 +120,27 @@ namespace Branebex.Web.Controls.Mvc
             comboGridOptions.Name = name;
 
             //获取Value和Text的值
-            ModelMetadata modelMetadata1 = ModelMetadata.FromLambdaExpression(valueExpression, htmlHelper.ViewData);
-            if (modelMetadata1.Model != null)
+            ModelMetadata valueMetadata = ModelMetadata.FromLambdaExpression(valueExpression, htmlHelper.ViewData);
+            if (valueMetadata.Model != null)
             {
-                comboGridOptions.SelectedValue = modelMetadata1.Model;
+                comboGridOptions.SelectedValue = valueMetadata.Model;
             }
-            ModelMetadata modelMetadata2 = ModelMetadata.FromLambdaExpression(textExpression, htmlHelper.ViewData);
-            if (modelMetadata2.Model != null)
+            ModelMetadata textMetadata = ModelMetadata.FromLambdaExpression(textExpression, htmlHelper.ViewData);
+            if (textMetadata.Model != null)
             {
                 // The cast is safe because textExpression is typed to return string.
-                comboGridOptions.SelectedText = (string)modelMetadata2.Model;
+                comboGridOptions.SelectedText = (string)textMetadata.Model;
             }
 
             // Validation is taken from the value property, since that is the only field that is
             // posted.
-            var validationAttributes = htmlHelper.GetUnobtrusiveValidationAttributes(name, modelMetadata1);
+            var validationAttributes = htmlHelper.GetUnobtrusiveValidationAttributes(name, valueMetadata);
             htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
             validationAttributes.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
             if (!string.IsNullOrEmpty(comboGridOptions.GridOptions.DataSourceUrl))
             {
-                var jqHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
-                comboGridOptions.GridOptions.DataSourceUrl = jqHelper.Content(comboGridOptions.GridOptions.DataSourceUrl);
+                var urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+                comboGridOptions.GridOptions.DataSourceUrl = urlHelper.Content(comboGridOptions.GridOptions.DataSourceUrl);
             }
             if (string.IsNullOrEmpty(comboGridOptions.EmptyText))
             {

@@ -11,16 +11,16 @@ namespace Branebex.Web.Controls.Mvc
         /// Keyed by the HttpContext instance itself, so each request gets its own list of emitted
         /// script keys. The keys are held weakly, so an entry goes with its request.
         /// </summary>
-        private static readonly ConditionalWeakTable<HttpContext, IList<string>> HttpContextsToDcriptKeyListMaps;
+        private static readonly ConditionalWeakTable<HttpContext, IList<string>> HttpContextsToScriptKeyListMaps;
 
         static ControlHelper()
         {
-            HttpContextsToDcriptKeyListMaps = new ConditionalWeakTable<HttpContext, IList<string>>();
+            HttpContextsToScriptKeyListMaps = new ConditionalWeakTable<HttpContext, IList<string>>();
 
             // Runs once per AppDomain; HttpContext.Current is null outside a request, and then
             // there is no request to add.
             if (HttpContext.Current != null)
-                HttpContextsToDcriptKeyListMaps.Add(HttpContext.Current, new List<string>());
+                HttpContextsToScriptKeyListMaps.Add(HttpContext.Current, new List<string>());
         }
 
         /// <summary>
@@ -63,11 +63,11 @@ namespace Branebex.Web.Controls.Mvc
 
             // If two threads race for the same context, GetValue stores only the first list and
             // returns it to both.
-            bool hasValue = HttpContextsToDcriptKeyListMaps.TryGetValue(httpContext, out keys);
+            bool hasValue = HttpContextsToScriptKeyListMaps.TryGetValue(httpContext, out keys);
 
             if (!hasValue)
             {
-                keys = HttpContextsToDcriptKeyListMaps.GetValue(httpContext, context => new List<string>());
+                keys = HttpContextsToScriptKeyListMaps.GetValue(httpContext, context => new List<string>());
             }
             return keys;
         }

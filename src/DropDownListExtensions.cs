@@ -51,11 +51,11 @@ namespace Branebex.Web.Controls.Mvc
             options.Name = fullPropertyName;
 
             //自动获取对象名
-            string pypKey = fullPropertyName.IndexOf('.') > -1 ? fullPropertyName.Split('.')[0] : expression.Body.Type.Name;
+            string viewDataKey = fullPropertyName.IndexOf('.') > -1 ? fullPropertyName.Split('.')[0] : expression.Body.Type.Name;
             //设置默认数据
-            List<DropdownListItem> sadKey = htmlHelper.ViewData.ContainsKey(pypKey) ? htmlHelper.ViewData[pypKey] as List<DropdownListItem> : null;
-            if (sadKey != null)
-                options.ItemList = sadKey;
+            List<DropdownListItem> viewDataItems = htmlHelper.ViewData.ContainsKey(viewDataKey) ? htmlHelper.ViewData[viewDataKey] as List<DropdownListItem> : null;
+            if (viewDataItems != null)
+                options.ItemList = viewDataItems;
 
             IDictionary<string, object> validatorAttrs = htmlHelper.GetUnobtrusiveValidationAttributes(fullPropertyName, metadata);
 

@@ -42,19 +42,19 @@ namespace Branebex.Web.Controls.Mvc
         {
             //<th >
 
-            StringBuilder hterHtml = new StringBuilder();
+            StringBuilder headerHtml = new StringBuilder();
 
             IDictionary<string, string> propertyList = GetPropertyList();
             //头部文本处理
             string theaderText = string.Empty;
 
-            hterHtml.Append("<th ");
+            headerHtml.Append("<th ");
 
-            hterHtml.Append(string.Join(" ", propertyList.Select(x => string.Format("{0}=\"{1}\"", x.Key, x.Value))));
+            headerHtml.Append(string.Join(" ", propertyList.Select(x => string.Format("{0}=\"{1}\"", x.Key, x.Value))));
 
             if (this is CheckBoxFieldColumn == true)
             {
-                hterHtml.Append(" style='width: 1%;'");
+                headerHtml.Append(" style='width: 1%;'");
             }
             else
             {
@@ -63,24 +63,24 @@ namespace Branebex.Web.Controls.Mvc
                 {
                     if (Width < 1 && Width != null)
                     {
-                        hterHtml.AppendFormat(" style='width: {0};'", Width.Value.ToString("p2"));
+                        headerHtml.AppendFormat(" style='width: {0};'", Width.Value.ToString("p2"));
                     }
                     else
                     {
-                        hterHtml.AppendFormat(" style='width: {0};'", Width.Value + "px");
+                        headerHtml.AppendFormat(" style='width: {0};'", Width.Value + "px");
                     }
                 }
             }
 
-            hterHtml.AppendLine(" >");//<th end
+            headerHtml.AppendLine(" >");//<th end
 
-            hterHtml.Append("<div ");
-            hterHtml.Append(" style='width:100%'>");
-            hterHtml.AppendLine(GetHeader(HeaderText));
-            hterHtml.AppendLine("</div>");
+            headerHtml.Append("<div ");
+            headerHtml.Append(" style='width:100%'>");
+            headerHtml.AppendLine(GetHeader(HeaderText));
+            headerHtml.AppendLine("</div>");
 
-            hterHtml.AppendLine("</th>");
-            return hterHtml.ToString();
+            headerHtml.AppendLine("</th>");
+            return headerHtml.ToString();
         }
     }
 }

@@ -86,17 +86,17 @@ namespace Branebex.Web.Controls.Mvc
             // a second time with Add would throw.
             options.Add("dataIndex", "");
 
-            string t0 = "item";
+            string itemArgument = "item";
             // For "Order.Name" the script argument becomes "itemOrder.GetName"; a flat field name
             // leaves the argument as "item".
             if (!string.IsNullOrEmpty(FieldName) && FieldName.IndexOf('.') > -1)
-                t0 = "item" + FieldName.Split('.')[0] + ".Get" + FieldName.Substring(FieldName.IndexOf('.') + 1);
+                itemArgument = "item" + FieldName.Split('.')[0] + ".Get" + FieldName.Substring(FieldName.IndexOf('.') + 1);
 
 
             // The formatter string is passed as a quoted literal, or the bare word null when
             // empty; Text and Handle fall back to empty strings when null.
             options["dataIndex"] = "function(item){ return DataGridCommon.ExpandLinkColumn(" + string.Format("{0},'{1}','{2}',{3},{4});",
-                                    t0, Text ?? "", Handle ?? "", (int)FormatterHelper.GetFormatterType(this.Formatter),
+                                    itemArgument, Text ?? "", Handle ?? "", (int)FormatterHelper.GetFormatterType(this.Formatter),
                                     (string.IsNullOrEmpty(FormatterHelper.GetFormatterString(this.Formatter)) ? "null" : "'" + FormatterHelper.GetFormatterString(this.Formatter) + "'"))
                                + "}";
             return options;

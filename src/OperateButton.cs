@@ -83,7 +83,7 @@ namespace Branebex.Web.Controls.Mvc
         {
             // Indexed by the cast value of OpreationColButtonStyle, so every enum value must map
             // to one of these four entries.
-            string[] strstyle = { "", "ff-icon ff-icon-edit", "ff-btn ff-btn-small ff-btn-warning", "" };
+            string[] buttonStyleClasses = { "", "ff-icon ff-icon-edit", "ff-btn ff-btn-small ff-btn-warning", "" };
             Dictionary<string, string> attributesList = this.GetAttributesList();
 
             //去除ID
@@ -134,13 +134,13 @@ namespace Branebex.Web.Controls.Mvc
             //样式（按钮外观）
             switch (this.OpreationColButtonStyle)
             {
-                // Both branches pick the class by the enum's integer value from strstyle.
+                // Both branches pick the class by the enum's integer value from buttonStyleClasses.
                 case OpreationColButtonStyles.Red:
-                    attributesList["class"] = strstyle[(int)this.OpreationColButtonStyle];
+                    attributesList["class"] = buttonStyleClasses[(int)this.OpreationColButtonStyle];
                     break;
                 case OpreationColButtonStyles.Blue:
                 default:
-                    attributesList["class"] = strstyle[(int)this.OpreationColButtonStyle];
+                    attributesList["class"] = buttonStyleClasses[(int)this.OpreationColButtonStyle];
                     break;
             }
 

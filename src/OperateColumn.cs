@@ -80,24 +80,24 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         private string AddOperateTemplate()
         {
-            List<string> ct = new List<string>();
-            ct.Add(@"    <script type=""text/template"">       <ul class=""ul_menu actionPanel""> ");
+            List<string> template = new List<string>();
+            template.Add(@"    <script type=""text/template"">       <ul class=""ul_menu actionPanel""> ");
             foreach (var item in this.ButtonList)
             {
                 // When VisibleFun is set, it is wrapped as <% if(...){%> ... <%}%>, so the button
                 // appears only where that expression is true when the template runs.
                 if (!String.IsNullOrEmpty(item.VisibleFun))
                 {
-                    ct.Add("<% if(" + item.VisibleFun + "){%>");
+                    template.Add("<% if(" + item.VisibleFun + "){%>");
                 }
-                ct.Add(@"      <li class=""actionButton"">" + item.Render() + "</li>");
+                template.Add(@"      <li class=""actionButton"">" + item.Render() + "</li>");
                 if (!String.IsNullOrEmpty(item.VisibleFun))
                 {
-                    ct.Add("<%}%>");
+                    template.Add("<%}%>");
                 }
             }
-            ct.Add(@"      </ul> </script>");
-            return string.Join("", ct);
+            template.Add(@"      </ul> </script>");
+            return string.Join("", template);
         }
     }
 }

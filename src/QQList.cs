@@ -168,17 +168,17 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public override string Render()
         {
-            TagBuilder tagBugider = new TagBuilder("div"); //控件使用div标签
+            TagBuilder tagBuilder = new TagBuilder("div"); //控件使用div标签
 
-            tagBugider.MergeAttributes<string, string>(GetPropertyList());
+            tagBuilder.MergeAttributes<string, string>(GetPropertyList());
 
             //2015-1-27 14:00:35 添加添加
             if (this.Attributes != null)//合并自定义attributes
             {
-                tagBugider.MergeAttributes<string, string>(this.Attributes);
+                tagBuilder.MergeAttributes<string, string>(this.Attributes);
             }
 
-            return tagBugider.ToString(TagRenderMode.Normal);
+            return tagBuilder.ToString(TagRenderMode.Normal);
         }
 
         /// <summary>

@@ -20,18 +20,18 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public override string Render()
         {
-            TagBuilder tagBugider = new TagBuilder("textarea"); //控件使用textarea标签
+            TagBuilder tagBuilder = new TagBuilder("textarea"); //控件使用textarea标签
 
-            tagBugider.MergeAttributes<string, string>(GetPropertyList());
+            tagBuilder.MergeAttributes<string, string>(GetPropertyList());
 
             if (this.Attributes != null)//合并自定义attributes
             {
-                tagBugider.MergeAttributes<string, string>(this.Attributes);
+                tagBuilder.MergeAttributes<string, string>(this.Attributes);
             }
-            this.MergeRequiredValidator(tagBugider, new ValidatorBox());
-            tagBugider.SetInnerText(HttpContext.Current.Server.HtmlDecode(this.Value));
+            this.MergeRequiredValidator(tagBuilder, new ValidatorBox());
+            tagBuilder.SetInnerText(HttpContext.Current.Server.HtmlDecode(this.Value));
 
-            return tagBugider.ToString(TagRenderMode.Normal);
+            return tagBuilder.ToString(TagRenderMode.Normal);
         }
 
         /// <summary>
@@ -67,8 +67,8 @@ namespace Branebex.Web.Controls.Mvc
             //宽
             if (this.Width != null && Width > 0)
             {
-                string stlyeWidthText = "width:{0};";
-                string widthText = string.Format(stlyeWidthText, (Width <= 1 && Width != null) ? (Width * 100).ToString() + "%" : Width.ToString() + "px");
+                string styleWidthText = "width:{0};";
+                string widthText = string.Format(styleWidthText, (Width <= 1 && Width != null) ? (Width * 100).ToString() + "%" : Width.ToString() + "px");
 
                 if (attributeDictionary.Keys.Contains("style"))
                     attributeDictionary["style"] = attributeDictionary["style"] + widthText;
@@ -80,8 +80,8 @@ namespace Branebex.Web.Controls.Mvc
             if (this.Height != null && Height > 0)
             {
 
-                string stlyeHeightText = "height:{0};";
-                string heightText = string.Format(stlyeHeightText, (Height <= 1 && Height != null) ? (Height * 100).ToString() + "%" : Height.ToString() + "px");
+                string styleHeightText = "height:{0};";
+                string heightText = string.Format(styleHeightText, (Height <= 1 && Height != null) ? (Height * 100).ToString() + "%" : Height.ToString() + "px");
 
                 if (attributeDictionary.Keys.Contains("style"))
                     attributeDictionary["style"] = attributeDictionary["style"] + heightText;

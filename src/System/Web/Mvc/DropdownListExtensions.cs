@@ -93,12 +93,12 @@ namespace System.Web.Mvc
             //另外一些数据：Validation.checkValidationEnabled() 中会追加其他属性：
             //data-val-regex-pattern data-val-regex data-val-digits data-val-digits-pattern
             //实展上最主要的数据是在html当中追中上面的自定义属性，轻量级,较短
-            var mvu = htmlHelper.GetUnobtrusiveValidationAttributes(controlName, modelMetaData);
+            var validationAttributes = htmlHelper.GetUnobtrusiveValidationAttributes(controlName, modelMetaData);
             // A copy of the caller's attributes, or a fresh dictionary when the caller passed none,
             // takes the validation attributes.
             htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
             // A caller attribute such as "data-val" that MVC also emits wins.
-            mvu.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList()
+            validationAttributes.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList()
                 .ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
             if (!String.IsNullOrEmpty(dropdownListOptions.ItemSourceUrl))
