@@ -69,30 +69,30 @@ namespace Branebex.Web.Controls.Mvc {
 		}
 
 		public static BaseControl CreateControl(AutoCompleteOptions autoCompleteOptions, IDictionary<string, string> attributes = null){
-			AutoComplete combox = new AutoComplete();
-			combox.Width = autoCompleteOptions.Width;
-			combox.ScrollHeight = autoCompleteOptions.ScrollHeight;
-			combox.MatchContains = autoCompleteOptions.MatchContains;
-			combox.MustMatch = autoCompleteOptions.MustMatch;
-			combox.AutoFill = autoCompleteOptions.AutoFill;
-			combox.CustomFormatterFun = autoCompleteOptions.CustomFormatterFun;
-			combox.TextField = autoCompleteOptions.TextField;
-			combox.ValueField = autoCompleteOptions.ValueField;
-			combox.DefaultValue = autoCompleteOptions.DefaultValue;
+			AutoComplete autoComplete = new AutoComplete();
+			autoComplete.Width = autoCompleteOptions.Width;
+			autoComplete.ScrollHeight = autoCompleteOptions.ScrollHeight;
+			autoComplete.MatchContains = autoCompleteOptions.MatchContains;
+			autoComplete.MustMatch = autoCompleteOptions.MustMatch;
+			autoComplete.AutoFill = autoCompleteOptions.AutoFill;
+			autoComplete.CustomFormatterFun = autoCompleteOptions.CustomFormatterFun;
+			autoComplete.TextField = autoCompleteOptions.TextField;
+			autoComplete.ValueField = autoCompleteOptions.ValueField;
+			autoComplete.DefaultValue = autoCompleteOptions.DefaultValue;
 			// A missing ID becomes "autocomplete" plus the first six GUID characters.
-			combox.ID = autoCompleteOptions.ID ?? ("autocomplete" + Guid.NewGuid ().ToString ().Substring (0, 6));
-			combox.Name = autoCompleteOptions.Name;
-			combox.Title = autoCompleteOptions.Title;
-			combox.Url = autoCompleteOptions.Url;
-			combox.IsEnabled = autoCompleteOptions.IsEnabled;
-			combox.IsShow = autoCompleteOptions.IsShow;
-			combox.CssClass = autoCompleteOptions.CssClass;
+			autoComplete.ID = autoCompleteOptions.ID ?? ("autocomplete" + Guid.NewGuid ().ToString ().Substring (0, 6));
+			autoComplete.Name = autoCompleteOptions.Name;
+			autoComplete.Title = autoCompleteOptions.Title;
+			autoComplete.Url = autoCompleteOptions.Url;
+			autoComplete.IsEnabled = autoCompleteOptions.IsEnabled;
+			autoComplete.IsShow = autoCompleteOptions.IsShow;
+			autoComplete.CssClass = autoCompleteOptions.CssClass;
 			// Attributes is left untouched when null is passed, so it keeps whatever BaseControl
 			// sets.
 			if (attributes != null ) {
-				combox.Attributes = attributes;
+				autoComplete.Attributes = attributes;
 			}
-			return combox;
+			return autoComplete;
 		}
 		#endregion
 

@@ -26,15 +26,15 @@ namespace Branebex.Web.Controls.Mvc
             IDictionary<string, string> attributes = null,
             IDictionary<string, string> gridAttributes = null)
         {
-            ComboGrid txtDataGrid = new ComboGrid();
-            txtDataGrid.ComboGridOptions = comboGridOptions;
+            ComboGrid comboGrid = new ComboGrid();
+            comboGrid.ComboGridOptions = comboGridOptions;
             // With ID "city" the grid gets ID "city_grid"; a null ID gives just "_grid".
-            txtDataGrid.ComboGridOptions.GridOptions.ID = txtDataGrid.ComboGridOptions.ID + "_grid";
-            txtDataGrid.ComboGridOptions.GridOptions.Name = txtDataGrid.ComboGridOptions.Name + "_grid";
-            txtDataGrid.ComboGridOptions.GridOptions.PagerType = PagerType.Simple;
-            txtDataGrid.Attributes = attributes;
-            txtDataGrid.GridAttributes = gridAttributes;
-            return txtDataGrid;
+            comboGrid.ComboGridOptions.GridOptions.ID = comboGrid.ComboGridOptions.ID + "_grid";
+            comboGrid.ComboGridOptions.GridOptions.Name = comboGrid.ComboGridOptions.Name + "_grid";
+            comboGrid.ComboGridOptions.GridOptions.PagerType = PagerType.Simple;
+            comboGrid.Attributes = attributes;
+            comboGrid.GridAttributes = gridAttributes;
+            return comboGrid;
         }
         /// <summary>
         /// Throws when TextField or ValueField is empty, so a picker without both fields never

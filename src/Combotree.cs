@@ -39,24 +39,24 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         public static BaseControl CreateControl(CombotreeOptions combotreeOptions, IDictionary<string, object> attributes = null)
         {
-            Combotree Combotree = new Combotree();
-            Combotree.ID = combotreeOptions.ID;
-            Combotree.CssClass = combotreeOptions.CssClass;
-            Combotree.DataSourceUrl = combotreeOptions.DataSourceUrl;
-            Combotree.Style = combotreeOptions.Style;
-            Combotree.SelectedValue = combotreeOptions.SelectedValue;
-            Combotree.Name = combotreeOptions.Name; //文本域 带Name
-            Combotree.DataCondition = combotreeOptions.DataCondition;
-            Combotree.Required = combotreeOptions.Required;
+            Combotree combotree = new Combotree();
+            combotree.ID = combotreeOptions.ID;
+            combotree.CssClass = combotreeOptions.CssClass;
+            combotree.DataSourceUrl = combotreeOptions.DataSourceUrl;
+            combotree.Style = combotreeOptions.Style;
+            combotree.SelectedValue = combotreeOptions.SelectedValue;
+            combotree.Name = combotreeOptions.Name; //文本域 带Name
+            combotree.DataCondition = combotreeOptions.DataCondition;
+            combotree.Required = combotreeOptions.Required;
             if (attributes != null)
             {
-                var _attr = new Dictionary<string, string>();
+                var stringAttributes = new Dictionary<string, string>();
                 // A key repeated in a case-variant form would still be added separately here,
                 // since the dictionary uses the default comparer.
-                attributes.ToList().ForEach(it => _attr.Add(it.Key, (it.Value ?? "").ToString()));
-                Combotree.Attributes = _attr;
+                attributes.ToList().ForEach(it => stringAttributes.Add(it.Key, (it.Value ?? "").ToString()));
+                combotree.Attributes = stringAttributes;
             }
-            return Combotree;
+            return combotree;
         }
         protected Dictionary<string, string> GetPropertyList()
         {

@@ -135,11 +135,11 @@ namespace Branebex.Web.Controls.Mvc
         public string OnClickRow { get; set; }
         public override string Render()
         {
-            TagBuilder label = new TagBuilder(HTML.HTMLTAG.Div.ToString());
+            TagBuilder wrapper = new TagBuilder(HTML.HTMLTAG.Div.ToString());
             // This must run before the table markup is built, because GetPropertyList is what sets
             // TableId.
-            label.MergeAttributes(GetPropertyList());
-            label.MergeAttributes(Attributes);
+            wrapper.MergeAttributes(GetPropertyList());
+            wrapper.MergeAttributes(Attributes);
             StringBuilder stringBuilder = new StringBuilder();
             // A hidden grid renders as an empty string, not even the wrapper div.
             if (!this.IsShow.GetValueOrDefault(true))
@@ -272,9 +272,9 @@ namespace Branebex.Web.Controls.Mvc
                 stringBuilder.AppendLine("</div>");
             }
 
-            label.InnerHtml = stringBuilder.ToString();
+            wrapper.InnerHtml = stringBuilder.ToString();
 
-            return label.ToString(TagRenderMode.Normal);
+            return wrapper.ToString(TagRenderMode.Normal);
         }
 
         protected IDictionary<string, string> GetPropertyList()

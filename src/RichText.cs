@@ -98,7 +98,7 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         public static BaseControl CreateControl(RichTextOptions richTextOptions, IDictionary<string, string> attributes = null)
         {
-            RichText txtBox = new RichText()
+            RichText richText = new RichText()
             {
                 CssClass = richTextOptions.CssClass,
                 ID = richTextOptions.ID ?? "txt_" + Guid.NewGuid().ToString().Substring(0, 6),//可以为空，则做个随机ID数
@@ -115,10 +115,10 @@ namespace Branebex.Web.Controls.Mvc
 
             if (attributes != null)
             {
-                txtBox.Attributes = attributes;
+                richText.Attributes = attributes;
             }
 
-            return txtBox;
+            return richText;
         }
 
     }

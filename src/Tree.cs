@@ -124,28 +124,28 @@ namespace Branebex.Web.Controls.Mvc
 
         public static Tree CreateControl(HtmlHelper htmlHelper, TreeOptions treeOptions,IDictionary<string,string> attributes=null)
         {
-            var Tree = new Tree();
+            var tree = new Tree();
 
             if (attributes != null)
             {
-                Tree.Attributes = attributes;
+                tree.Attributes = attributes;
             }
 
             //设置默认值
             treeOptions = treeOptions ?? new TreeOptions();
 
-            Tree.CssClass = treeOptions.CssClass;
-            Tree.ID = treeOptions.ID;
-            Tree.Name = treeOptions.Name;
-            Tree.ItemSourceUrl = treeOptions.ItemSourceUrl;
-            Tree.IsCheckTree = treeOptions.IsCheckTree;
-            Tree.IsCascadeCheck = treeOptions.IsCascadeCheck;
+            tree.CssClass = treeOptions.CssClass;
+            tree.ID = treeOptions.ID;
+            tree.Name = treeOptions.Name;
+            tree.ItemSourceUrl = treeOptions.ItemSourceUrl;
+            tree.IsCheckTree = treeOptions.IsCheckTree;
+            tree.IsCascadeCheck = treeOptions.IsCascadeCheck;
 
             // UrlHelper is built from the current request so "~/" paths resolve under the
             // application root.
-            Tree.UrlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+            tree.UrlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
 
-            return Tree;
+            return tree;
         }
 
         #endregion

@@ -59,7 +59,7 @@ namespace Branebex.Web.Controls.Mvc
 
             // Resolves "~/" against the application root, so the lookup address still works under
             // a virtual directory.
-            var UrlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+            var urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
             var default_info = @"[";
             if (options.DefaultUserInfo != null && options.DefaultUserInfo.Count > 0)
             {
@@ -93,7 +93,7 @@ namespace Branebex.Web.Controls.Mvc
         issingle: " + options.IsSingleSelect.ToString().ToLower()
                             + @",
         apiurl: """
-                            + UrlHelper.Content("~/Api/User/GetList").TrimEnd('/')
+                            + urlHelper.Content("~/Api/User/GetList").TrimEnd('/')
                             + @""",
         clickRight:" + options.afterSelectScript
                             + @"
@@ -113,10 +113,10 @@ namespace Branebex.Web.Controls.Mvc
             html.Add("data-options", string.Join(",", javascript.Select(i => { return i.Key + ":" + i.Value; })));
             // Attribute values are wrapped in single quotes, so single quotes are encoded on top
             // of the attribute encoding.
-            var OutHtml = String.Format(
+            var outHtml = String.Format(
                    @"<div {0}></div>",
                    string.Join(" ", html.Select(i => { return i.Key + "=" + "'" + HttpUtility.HtmlAttributeEncode(i.Value).Replace("'", "&#39;") + "'"; })));
-            return MvcHtmlString.Create(OutHtml);
+            return MvcHtmlString.Create(outHtml);
         }
     }
 

@@ -23,9 +23,9 @@ namespace System.Web.Mvc
         {
             // Takes a concrete Dictionary, unlike the other helpers, which accept IDictionary;
             // callers must pass that type or null.
-            var button = Branebex.Web.Controls.Mvc.PostionBar.CreateControl(postionBarOptions, htmlAttributes);
+            var postionBar = Branebex.Web.Controls.Mvc.PostionBar.CreateControl(postionBarOptions, htmlAttributes);
             // Wrapped as MvcHtmlString so Razor emits the markup unencoded.
-            return MvcHtmlString.Create(button.Render());
+            return MvcHtmlString.Create(postionBar.Render());
         }
     
     }

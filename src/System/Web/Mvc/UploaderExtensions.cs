@@ -119,16 +119,16 @@ namespace System.Web.Mvc
             string name = htmlHelper.ViewContext.ViewData.TemplateInfo.GetFullHtmlFieldName(ExpressionHelper.GetExpressionText(expression));
             // The single-file uploader is only a marker span; its type and id attributes are what
             // identify it.
-            TagBuilder SingleUploaderBuilder = new TagBuilder("span");
-            SingleUploaderBuilder.MergeAttribute("type", "singleUploader");
-            SingleUploaderBuilder.MergeAttribute("id", name);
+            TagBuilder singleUploaderBuilder = new TagBuilder("span");
+            singleUploaderBuilder.MergeAttribute("type", "singleUploader");
+            singleUploaderBuilder.MergeAttribute("id", name);
             // Caller attributes are merged after type and id; MergeAttributes does not replace
             // existing keys unless told to, so type and id are kept.
             if (attributes != null)
             {
-                SingleUploaderBuilder.MergeAttributes(attributes);
+                singleUploaderBuilder.MergeAttributes(attributes);
             }
-            return MvcHtmlString.Create(SingleUploaderBuilder.ToString(TagRenderMode.Normal));
+            return MvcHtmlString.Create(singleUploaderBuilder.ToString(TagRenderMode.Normal));
         } 
     }
 }
