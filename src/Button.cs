@@ -84,7 +84,7 @@ namespace Branebex.Web.Controls.Mvc
             }
 
             // The class attribute is always written, empty when no CssClass is set.
-            dic.Add("class", string.Format("{0}", string.IsNullOrEmpty(this.CssClass) ? string.Empty : this.CssClass));
+            dic.Add("class", string.IsNullOrEmpty(this.CssClass) ? string.Empty : this.CssClass);
 
             // The href does nothing, so the click behaviour comes only from onclick or the script
             // widget.

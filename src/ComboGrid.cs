@@ -48,7 +48,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 dictPropertyList.Add("name", this.ComboGridOptions.Name);
             }
-            dictPropertyList.Add("class", string.Format("{0}", (string.IsNullOrEmpty(this.ComboGridOptions.CssClass) ? "" : this.ComboGridOptions.CssClass)));
+            dictPropertyList.Add("class", string.IsNullOrEmpty(this.ComboGridOptions.CssClass) ? "" : this.ComboGridOptions.CssClass);
             if (this.ComboGridOptions.Width.HasValue)
             {
                 dictPropertyList.Add("width", this.ComboGridOptions.Width.ToString());
@@ -59,8 +59,7 @@ namespace Branebex.Web.Controls.Mvc
                 // leading semicolon keeps it valid if something is appended later.
                 if (dictPropertyList.Keys.Contains("style"))
                 {
-                    var dict = dictPropertyList;
-                    dict["style"] = dict["style"] + ";display:none;";
+                    dictPropertyList["style"] = dictPropertyList["style"] + ";display:none;";
                 }
                 else
                     dictPropertyList.Add("style", ";display:none;");
@@ -83,7 +82,7 @@ namespace Branebex.Web.Controls.Mvc
                 dicTextboxAttributes.Add("data-enable-autocomplete", this.ComboGridOptions.IsAutoComplete.Value ? "true" : "false");
                 if (this.ComboGridOptions.MinReloadCharactor != null)
                 {
-                    dicTextboxAttributes.Add("data-min", (this.ComboGridOptions.MinReloadCharactor.Value).ToString());
+                    dicTextboxAttributes.Add("data-min", this.ComboGridOptions.MinReloadCharactor.Value.ToString());
                 }
             }
             if (!string.IsNullOrEmpty(this.ComboGridOptions.OnSelect))

@@ -71,7 +71,7 @@ namespace Branebex.Web.Controls.Mvc
                 dictPropertyList.Add("data-condition", this.DataCondition);
             if (!string.IsNullOrEmpty(Style)) dictPropertyList.Add("style", Style);
             // Class is always emitted, empty when CssClass is null.
-            dictPropertyList.Add("class", string.Format("{0}", (this.CssClass == null ? "" : this.CssClass)));
+            dictPropertyList.Add("class", this.CssClass == null ? "" : this.CssClass);
             if (this.Required) dictPropertyList.Add("required", "required");
             Dictionary<string, string> dicTextboxAttributes = new Dictionary<string, string>();
             if (!(string.IsNullOrWhiteSpace(this.DataSourceUrl)))

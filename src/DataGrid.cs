@@ -135,7 +135,7 @@ namespace Branebex.Web.Controls.Mvc
         public string OnClickRow { get; set; }
         public override string Render()
         {
-            TagBuilder wrapper = new TagBuilder(HTML.HTMLTAG.Div.ToString());
+            TagBuilder wrapper = new TagBuilder(HTML.HTMLTAG.Div);
             // This must run before the table markup is built, because GetPropertyList is what sets
             // TableId.
             wrapper.MergeAttributes(GetPropertyList());
@@ -176,9 +176,7 @@ namespace Branebex.Web.Controls.Mvc
 
             stringBuilder.AppendLine("</tr>");
 
-            string rows = Columns.Render();
-
-            stringBuilder.AppendLine(rows);
+            stringBuilder.AppendLine(Columns.Render());
 
 
             stringBuilder.AppendLine("</thead>");
@@ -242,7 +240,7 @@ namespace Branebex.Web.Controls.Mvc
                     // After the first load, the loaded data is put back through pagerFilter, and
                     // the pager is set to the server total and the configured page size, which
                     // defaults to 10; the loads that follow leave the grid as it is.
-                    stringBuilder.AppendLine($"<script type=\"text/javascript\">");
+                    stringBuilder.AppendLine("<script type=\"text/javascript\">");
                     stringBuilder.AppendLine("    $(function(){");
                     stringBuilder.AppendLine("     $('#" + TableId + "').datagrid({");
                     stringBuilder.AppendLine("     onLoadSuccess:function(data){");

@@ -12,8 +12,7 @@ namespace Branebex.Web.Controls.Mvc
         /// </summary>
         public static MvcHtmlString DateTimeBox(this HtmlHelper htmlHelper, TextBoxOptions textBoxOptions, IDictionary<string, string> htmlAttributes = null)
         {
-            BaseControl textbox = TextBox.CreateControl(textBoxOptions, htmlAttributes);
-            return MvcHtmlString.Create(textbox.Render());
+            return MvcHtmlString.Create(TextBox.CreateControl(textBoxOptions, htmlAttributes).Render());
         }
     }
 }

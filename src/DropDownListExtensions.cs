@@ -21,7 +21,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static MvcHtmlString DropDownList(this HtmlHelper htmlHelper, DropdownListOptions options, IDictionary<string, string> htmlAttributes = null)
         {
-            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.DropdownList.CreateControl(options, htmlAttributes)).Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.DropdownList.CreateControl(options, htmlAttributes).Render());
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Branebex.Web.Controls.Mvc
             htmlAttributes = htmlAttributes == null ? new Dictionary<string, string>() : new Dictionary<string, string>(htmlAttributes);
             validatorAttrs.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
-            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.DropdownList.CreateControl(options, htmlAttributes)).Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.DropdownList.CreateControl(options, htmlAttributes).Render());
         }
     }
 }

@@ -397,7 +397,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // Text and Value are both written as quoted strings. A numeric value such as -1
                 // becomes '-1' on the client, so it matches SelectedValue, which is also quoted.
-                configDict.Add("data", @"[" + string.Join(",", itemList.Select<DropdownListItem, string>(i => string.Format("{{'text':'{0}','value':'{1}'}}", DropdownList.EncodeJsString(@i.Text), DropdownList.EncodeJsString(@i.Value)))) + @"]");
+                configDict.Add("data", @"[" + string.Join(",", itemList.Select<DropdownListItem, string>(i => string.Format("{{'text':'{0}','value':'{1}'}}", DropdownList.EncodeJsString(i.Text), DropdownList.EncodeJsString(i.Value)))) + @"]");
             }
             #endregion
 

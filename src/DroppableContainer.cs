@@ -246,7 +246,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static DroppableContainer CreateControl(DroppableContainerOptions droppableContainerOptions, IDictionary<string, string> attributes = null)
         {
-            DroppableContainer dc = new DroppableContainer()
+            return new DroppableContainer()
             {
                 ID = droppableContainerOptions.ID,
                 Name = droppableContainerOptions.Name,
@@ -260,7 +260,6 @@ namespace Branebex.Web.Controls.Mvc
                 ForeColor = droppableContainerOptions.ForeColor,
                 Attributes = attributes
             };
-            return dc;
         }
 
         /// <summary>

@@ -45,9 +45,6 @@ namespace Branebex.Web.Controls.Mvc
             StringBuilder headerHtml = new StringBuilder();
 
             IDictionary<string, string> propertyList = GetPropertyList();
-            //头部文本处理
-            string theaderText = string.Empty;
-
             headerHtml.Append("<th ");
 
             headerHtml.Append(string.Join(" ", propertyList.Select(x => string.Format("{0}=\"{1}\"", x.Key, x.Value))));

@@ -39,8 +39,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         protected override IDictionary<string, string> GetOptionsList()
         {
-            IDictionary<string, string> objs = base.GetOptionsList();
-            return objs;
+            return base.GetOptionsList();
         }
 
         /// <summary>

@@ -165,7 +165,7 @@ namespace Branebex.Web.Controls.Mvc
             sb.AppendLine("<div class=\"sub_nav_r_div1\">");
             // PostionInnerHtml is written without encoding, so it must already be valid markup;
             // null yields an empty line.
-            sb.AppendLine("" + string.Format("{0}", this.PostionInnerHtml ?? String.Empty) + "");
+            sb.AppendLine(this.PostionInnerHtml ?? String.Empty);
             sb.AppendLine("</div>");
             // A vertical-bar divider separates adjacent toolbar buttons only, never before the
             // first or after the last.

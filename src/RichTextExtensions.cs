@@ -20,9 +20,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static MvcHtmlString RichText(this HtmlHelper htmlHelper, RichTextOptions richTextOptions, IDictionary<string, string> htmlAttributes = null)
         {
-            Branebex.Web.Controls.Mvc.RichText control = (Branebex.Web.Controls.Mvc.RichText)Branebex.Web.Controls.Mvc.RichText.CreateControl(richTextOptions, htmlAttributes);
-
-            return MvcHtmlString.Create(control.Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.RichText.CreateControl(richTextOptions, htmlAttributes).Render());
         }
 
         /// <summary>
@@ -58,9 +56,7 @@ namespace Branebex.Web.Controls.Mvc
 
             validationAttributes.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
-            Branebex.Web.Controls.Mvc.RichText control = (Branebex.Web.Controls.Mvc.RichText)Branebex.Web.Controls.Mvc.RichText.CreateControl(richTextOptions, htmlAttributes);
-
-            return MvcHtmlString.Create(control.Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.RichText.CreateControl(richTextOptions, htmlAttributes).Render());
         }
     }
 }

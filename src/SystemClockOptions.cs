@@ -9,7 +9,7 @@ namespace Branebex.Web.Controls.Mvc {
             // ID is still empty when the constructor body runs unless a base constructor sets it,
             // so a new instance gets a 32-character hex Guid with the dashes removed.
             if (string.IsNullOrEmpty(ID))
-                ID = string.Format(Guid.NewGuid().ToString().Replace("-", ""));
+                ID = Guid.NewGuid().ToString().Replace("-", "");
         }
         /// <summary>
         /// 是否滚动

@@ -106,28 +106,11 @@ namespace Branebex.Web.Controls.Mvc
             // base options must not use these attribute names.
             defaultOptions.Add("data-fieldtype",   //设置显示列类型为树形列
                                "treecolumn");
-            // Names are trimmed, so " ID " is written as data-col="ID"; string.Format with a
-            // single placeholder only turns the name into a string.
-            defaultOptions.Add("data-col",
-                               string.Format("{0}",
-                               this.IDFieldName.Trim()
-                               )
-                              );
-            defaultOptions.Add("data-textfield",
-                               string.Format("{0}",
-                               this.TextFieldName.Trim()
-                               )
-                              );
-            defaultOptions.Add("data-parentidfield",
-                               string.Format("{0}",
-                               this.ParentIDFieldName.Trim()
-                               )
-                              );
-            defaultOptions.Add("data-orderbyfield",
-                               string.Format("{0}",
-                               this.OrderByFieldName.Trim()
-                               )
-                              );
+            // Names are trimmed, so " ID " is written as data-col="ID".
+            defaultOptions.Add("data-col", this.IDFieldName.Trim());
+            defaultOptions.Add("data-textfield", this.TextFieldName.Trim());
+            defaultOptions.Add("data-parentidfield", this.ParentIDFieldName.Trim());
+            defaultOptions.Add("data-orderbyfield", this.OrderByFieldName.Trim());
             return defaultOptions;
         }
     }

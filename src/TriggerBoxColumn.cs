@@ -57,8 +57,8 @@ namespace Branebex.Web.Controls.Mvc
             // When no name is set, a new random six-character suffix is drawn on every call, so
             // repeated renders give different names. The key option uses the same "TEXT_FIELD-"
             // prefix.
-            options.Add("type", string.Format("{0}", string.IsNullOrEmpty(TextFieldName) ? "TEXT_FIELD-" + Guid.NewGuid().ToString().Substring(0,6) : TextFieldName));
-            options.Add("key", string.Format("{0}", string.IsNullOrEmpty(FieldName) ? "TEXT_FIELD-" + Guid.NewGuid().ToString().Substring(0, 6) : FieldName));
+            options.Add("type", string.IsNullOrEmpty(TextFieldName) ? "TEXT_FIELD-" + Guid.NewGuid().ToString().Substring(0,6) : TextFieldName);
+            options.Add("key", string.IsNullOrEmpty(FieldName) ? "TEXT_FIELD-" + Guid.NewGuid().ToString().Substring(0, 6) : FieldName);
             // combox is always emitted with an empty value.
             options.Add("combox", "");
             if (!string.IsNullOrEmpty(TriggerHandle))

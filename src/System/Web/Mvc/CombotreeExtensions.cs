@@ -24,8 +24,7 @@ namespace System.Web.Mvc
         public static MvcHtmlString Combotree(this HtmlHelper htmlHelper,
             CombotreeOptions combotreeOptions, IDictionary<string, object> htmlAttributes = null)
         {
-            var combotree = Branebex.Web.Controls.Mvc.Combotree.CreateControl(combotreeOptions, htmlAttributes);
-            return MvcHtmlString.Create(combotree.Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.Combotree.CreateControl(combotreeOptions, htmlAttributes).Render());
         }
 
         /// <summary>
@@ -46,8 +45,7 @@ namespace System.Web.Mvc
             // these become the control's HTML attributes.
             IDictionary<string, object> attributes = TreeExtensionsHelper(htmlHelper, expression, combotreeOptions);
 
-            var combotree = Combotree(htmlHelper, combotreeOptions, attributes);
-            return combotree;
+            return Combotree(htmlHelper, combotreeOptions, attributes);
         }
 
         /// <summary>
@@ -61,8 +59,7 @@ namespace System.Web.Mvc
             Expression<Func<TModel, TProperty>> expression, CombotreeOptions combotreeOptions)
         {
             IDictionary<string, object> attributes = TreeExtensionsHelper(htmlHelper, expression, combotreeOptions);
-            var combotree = Combotree(htmlHelper, combotreeOptions, attributes);
-            return combotree;
+            return Combotree(htmlHelper, combotreeOptions, attributes);
         }
 
         /// <summary>
@@ -98,8 +95,7 @@ namespace System.Web.Mvc
             {
                 attributes[it.Key] = it.Value;
             }
-             var combotree = Combotree(htmlHelper, combotreeOptions, attributes);
-            return combotree;
+            return Combotree(htmlHelper, combotreeOptions, attributes);
         }
 
         #region private

@@ -25,7 +25,7 @@ namespace System.Web.Mvc
         /// <returns></returns>
         public static MvcHtmlString TextBox(this HtmlHelper htmlHelper, TextBoxOptions textBoxOptions, IDictionary<string, string> htmlAttributes = null)
         {
-            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.TextBox.CreateControl(textBoxOptions, htmlAttributes)).Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.TextBox.CreateControl(textBoxOptions, htmlAttributes).Render());
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace System.Web.Mvc
             // on a shared key; a null attribute value would throw on ToString.
             validatorAttrs.Where(x => !htmlAttributes.ContainsKey(x.Key)).ToList().ForEach(x => htmlAttributes.Add(x.Key, x.Value.ToString()));
 
-            return MvcHtmlString.Create((Branebex.Web.Controls.Mvc.TextBox.CreateControl(textBoxOptions, htmlAttributes)).Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.TextBox.CreateControl(textBoxOptions, htmlAttributes).Render());
         }
     }
 }
