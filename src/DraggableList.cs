@@ -95,35 +95,35 @@ namespace Branebex.Web.Controls.Mvc {
 
             options.Add("style", divCss);
        
-            Dictionary<string, string> dicEvents = new Dictionary<string, string>();
+            Dictionary<string, string> dataOptions = new Dictionary<string, string>();
             // String values are wrapped in double quotes so the client reads data-options as an
             // object literal; itemHeight stays a bare number.
-            dicEvents.Add("secondaryColor", @"""" + ColorHelper.ToRGBString(ForeColor) + @"""");
+            dataOptions.Add("secondaryColor", @"""" + ColorHelper.ToRGBString(ForeColor) + @"""");
 
             // A data source address without TitleField throws here, before any HTML is written,
             // since the loaded items would have no title to show.
             if (!string.IsNullOrEmpty(ItemSourceUrl)) {
-                dicEvents.Add("source", @"""" + ItemSourceUrl + @"""");
+                dataOptions.Add("source", @"""" + ItemSourceUrl + @"""");
                 if (string.IsNullOrEmpty(TitleField)) {
                     throw new Exception("必须指定数据源Url时，必须为列表数据设定标题来源数据字段");
                 }
             }
 
             if (!string.IsNullOrEmpty(TitleField)) {
-                dicEvents.Add("titleField", @"""" + TitleField + @"""");
+                dataOptions.Add("titleField", @"""" + TitleField + @"""");
             }
 
             if (!string.IsNullOrEmpty(ValueField)) {
-                dicEvents.Add("valueField", @"""" + ValueField + @"""");
+                dataOptions.Add("valueField", @"""" + ValueField + @"""");
             }
             if (!string.IsNullOrEmpty(IconField)) {
-                dicEvents.Add("iconField", @"""" + IconField + @"""");
+                dataOptions.Add("iconField", @"""" + IconField + @"""");
             }
 
             // ItemHeight is always written, so when unset it goes out as 0.
-            dicEvents.Add("itemHeight", ItemHeight.ToString());
+            dataOptions.Add("itemHeight", ItemHeight.ToString());
 
-            options.Add("data-options", string.Join(",", dicEvents.Select<KeyValuePair<string, string>, string>(i => string.Format("{0}:{1}", i.Key, i.Value))));
+            options.Add("data-options", string.Join(",", dataOptions.Select<KeyValuePair<string, string>, string>(i => string.Format("{0}:{1}", i.Key, i.Value))));
 
             return options;
         }

@@ -51,17 +51,17 @@ namespace Branebex.Web.Controls.Mvc {
                 optionList.Add("onclick", "return false;");
             }
 
-            Dictionary<string, string> dicEvents = new Dictionary<string, string>();
+            Dictionary<string, string> dataOptions = new Dictionary<string, string>();
 
             // Icon is wrapped in single quotes because data-options is read as an object literal,
             // while plain stays a bare boolean.
             if (!string.IsNullOrEmpty(Icon)) {
-                dicEvents.Add("iconCls", "'" + Icon + "'");
+                dataOptions.Add("iconCls", "'" + Icon + "'");
             }
             
-            dicEvents.Add("plain", "true");
+            dataOptions.Add("plain", "true");
 
-            optionList.Add("data-options", string.Join(",", dicEvents.Select<KeyValuePair<string,string>,string>(i=>string.Format("{0}:{1}",i.Key,i.Value))));
+            optionList.Add("data-options", string.Join(",", dataOptions.Select<KeyValuePair<string,string>,string>(i=>string.Format("{0}:{1}",i.Key,i.Value))));
             // The href is a no-op script, so even if the click handler does not return false the
             // page does not move.
             optionList.Add("href", "javascript:void(0);");
