@@ -41,7 +41,7 @@ namespace Branebex.Web.Controls.Mvc
             for (int i = 0; i < rootItems.Count; i++)
             {
                 // Each root gets a unique onset id, and child ids are built by extending it.
-                string v = listTreeOptions.ItemName + System.Guid.NewGuid() + i;
+                string onsetId = listTreeOptions.ItemName + System.Guid.NewGuid() + i;
                 int index = 0;
                 stringBuilder.AppendFormat(@"<div class='ff-list_tree'>
                                                       <ul>
@@ -52,8 +52,8 @@ namespace Branebex.Web.Controls.Mvc
                             , HttpUtility.HtmlEncode(rootItems[i].Text)
                             , listTreeOptions.ItemName
                             , listTreeOptions.SelectedValues.Contains(rootItems[i].Value) ? "checked" : ""
-                            , v);
-                RenderChildNode(stringBuilder, listTreeOptions, v, rootItems[i], index);
+                            , onsetId);
+                RenderChildNode(stringBuilder, listTreeOptions, onsetId, rootItems[i], index);
                 stringBuilder.Append("</ul></div>");
             }
             return MvcHtmlString.Create(stringBuilder.ToString());
@@ -109,7 +109,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // A branch id is its parent id plus the branch's position, so ids nest down the
                 // tree.
-                string v = id + i;
+                string onsetId = id + i;
                 html.Append("<div class='clearfix' style='position:relative; z-index:1;padding-left:15px;'>");
                 for (int j = 0; j < index; j++)
                 {
@@ -123,11 +123,11 @@ namespace Branebex.Web.Controls.Mvc
                             , HttpUtility.HtmlEncode(branchItems[i].Text)
                             , listTreeOptions.ItemName
                             , listTreeOptions.SelectedValues.Contains(branchItems[i].Value) ? "checked" : ""
-                            , v);
+                            , onsetId);
                 html.Append("</div>");
                 // The recursion descends one level per branch. The parent links must form a tree,
                 // because a cycle would recurse without end.
-                RenderChildNode(html, listTreeOptions, v, branchItems[i], index);
+                RenderChildNode(html, listTreeOptions, onsetId, branchItems[i], index);
             }
         }
     }
