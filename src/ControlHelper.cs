@@ -59,17 +59,9 @@ namespace Branebex.Web.Controls.Mvc
         /// <returns></returns>
         public static IList<string> GetRegisterKeyList(this HttpContext httpContext)
         {
-            IList<string> keys;
-
-            // If two threads race for the same context, GetValue stores only the first list and
-            // returns it to both.
-            bool hasValue = HttpContextsToScriptKeyListMaps.TryGetValue(httpContext, out keys);
-
-            if (!hasValue)
-            {
-                keys = HttpContextsToScriptKeyListMaps.GetValue(httpContext, context => new List<string>());
-            }
-            return keys;
+            // GetValue returns the stored list, or stores a new one; if two threads race for the
+            // same context, only the first list is stored and both get it.
+            return HttpContextsToScriptKeyListMaps.GetValue(httpContext, context => new List<string>());
         }
     }
 }
