@@ -152,7 +152,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // Each selected value is written via ToString and quoted. For example, 3 and "x"
                 // give '["3","x"]'.
-                validationList.Add("data-selectedValues", "'[" + string.Join(",", SelectedValues.Select(i => "\"" + i.ToString() + "\"")) + "]'");
+                validationList.Add("data-selectedValues", "'[" + string.Join(",", SelectedValues.Select(i => "\"" + HttpUtility.JavaScriptStringEncode(i.ToString()) + "\"")) + "]'");
             }
             // Every data-* entry is packed into the single "validata" attribute as space-separated
             // key=value pairs, so client script has to split this string itself. Each value

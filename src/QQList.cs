@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
 using System.Web.Mvc;
 
 namespace Branebex.Web.Controls.Mvc
@@ -151,9 +152,9 @@ namespace Branebex.Web.Controls.Mvc
                 //"data":[{ text:'text11',value:'anyValue11'},{text:'text12',value:'anyValue12'},{text:'text13',value:'anyValue13'}]
                 options.Add("data", "[" + string.Join(",", ItemList.Select(x => string.Format("{{ {0}:'{1}',{2}:'{3}' }}",
                     (string.IsNullOrEmpty(this.TextField) ? "Text" : TextField),
-                    x.Text,
+                    HttpUtility.JavaScriptStringEncode(x.Text),
                     (string.IsNullOrEmpty(this.ValueField) ? "Value" : ValueField),
-                    x.Value
+                    HttpUtility.JavaScriptStringEncode(Convert.ToString(x.Value))
                      ))) + "]");
             }
 

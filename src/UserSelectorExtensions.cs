@@ -49,11 +49,11 @@ namespace Branebex.Web.Controls.Mvc
                 // "200px".
                 if (options.Width < 1 && options.Width != null)
                 {
-                    style.Add("width", (options.Width.Value * 100).ToString() + "%");
+                    style.Add("width", (options.Width.Value * 100).ToString(System.Globalization.CultureInfo.InvariantCulture) + "%");
                 }
                 else
                 {
-                    style.Add("width", options.Width.Value + "px");
+                    style.Add("width", options.Width.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "px");
                 }
             }
 
