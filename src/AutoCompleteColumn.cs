@@ -158,7 +158,7 @@ namespace Branebex.Web.Controls.Mvc
 
                 autoCompletePropertyDic.Add("validType", "'{0}'".FormatEx(Validator.ValidatorClass));
 
-                autoCompletePropertyDic.Add("validParams", ConvertToJson.ToJson<Dictionary<string, string>>(Validator.GetOptions()).Replace("\"", "'"));
+                autoCompletePropertyDic.Add("validParams", ConvertToJson.ToJson(Validator.GetOptions()).Replace("\"", "'"));
             }
 
 

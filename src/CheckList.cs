@@ -166,10 +166,10 @@ namespace Branebex.Web.Controls.Mvc
             TagBuilder tagBuilder = new TagBuilder("div");
             // TagBuilder.MergeAttributes does not replace existing keys by default. The generated
             // attributes therefore win over same-named entries in Attributes merged afterwards.
-            tagBuilder.MergeAttributes<string, string>(GetPropertyList());
+            tagBuilder.MergeAttributes(GetPropertyList());
             if (Attributes != null)
             {
-                tagBuilder.MergeAttributes<string, string>(Attributes);
+                tagBuilder.MergeAttributes(Attributes);
             }
             return tagBuilder.ToString(TagRenderMode.Normal);
         }

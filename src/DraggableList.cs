@@ -123,7 +123,7 @@ namespace Branebex.Web.Controls.Mvc {
             // ItemHeight is always written, so when unset it goes out as 0.
             dataOptions.Add("itemHeight", ItemHeight.ToString());
 
-            options.Add("data-options", string.Join(",", dataOptions.Select<KeyValuePair<string, string>, string>(i => string.Format("{0}:{1}", i.Key, i.Value))));
+            options.Add("data-options", string.Join(",", dataOptions.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
 
             return options;
         }
@@ -137,10 +137,10 @@ namespace Branebex.Web.Controls.Mvc {
 
                 // TagBuilder keeps existing keys unless told to replace, so generated attributes
                 // win over same-named entries in Attributes merged after them.
-                div.MergeAttributes<string, string>(GetPropertyList());
+                div.MergeAttributes(GetPropertyList());
 
                 if (Attributes != null) {
-                    div.MergeAttributes<string, string>(Attributes);
+                    div.MergeAttributes(Attributes);
                 }
 
                 // Only the empty div is written; items come from the client script, either through

@@ -387,7 +387,7 @@ namespace Branebex.Web.Controls.Mvc
                         array.Add(item.ToString());
                     }
 
-                    configDict.Add("value", @"[" + string.Join(",", array.Select<string, string>(i => string.Format("'{0}'", DropdownList.EncodeJsString(i)))) + @"]");
+                    configDict.Add("value", @"[" + string.Join(",", array.Select(i => string.Format("'{0}'", DropdownList.EncodeJsString(i)))) + @"]");
                 }
             }
             #endregion
@@ -397,7 +397,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // Text and Value are both written as quoted strings. A numeric value such as -1
                 // becomes '-1' on the client, so it matches SelectedValue, which is also quoted.
-                configDict.Add("data", @"[" + string.Join(",", itemList.Select<DropdownListItem, string>(i => string.Format("{{'text':'{0}','value':'{1}'}}", DropdownList.EncodeJsString(i.Text), DropdownList.EncodeJsString(i.Value)))) + @"]");
+                configDict.Add("data", @"[" + string.Join(",", itemList.Select(i => string.Format("{{'text':'{0}','value':'{1}'}}", DropdownList.EncodeJsString(i.Text), DropdownList.EncodeJsString(i.Value)))) + @"]");
             }
             #endregion
 
@@ -422,7 +422,7 @@ namespace Branebex.Web.Controls.Mvc
             // The options are joined as key:value pairs into one object-literal body. For example,
             // url:'/a?bindType=n',textField:'text',valueField:'value'. The values are already in
             // JS form: quoted strings, numbers, booleans or function text.
-            propertyList.Add("data-options", string.Join(",", configDict.Select<KeyValuePair<string, string>, string>(i => string.Format("{0}:{1}", i.Key, i.Value))));
+            propertyList.Add("data-options", string.Join(",", configDict.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
 
             return propertyList;
         }

@@ -98,7 +98,7 @@ namespace Branebex.Web.Controls.Mvc
 
                 // Double quotes become single quotes so the JSON can sit inside the outer quoted
                 // attribute, which also alters any double quote inside a value.
-                optionDic.Add("validParams", ConvertToJson.ToJson<Dictionary<string, string>>(Validator.GetOptions()).Replace("\"", "'"));
+                optionDic.Add("validParams", ConvertToJson.ToJson(Validator.GetOptions()).Replace("\"", "'"));
             }
 
 

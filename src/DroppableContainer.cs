@@ -211,11 +211,11 @@ namespace Branebex.Web.Controls.Mvc
                 bgimgtb.MergeAttribute("src", this.BackgroundUrl);
                 bgimgtb.MergeAttribute("style", "border-style:none;");
             }
-            tb.MergeAttributes<string, string>(this.GetPropertyList());
+            tb.MergeAttributes(this.GetPropertyList());
             //补充关于控件中设定的其他参数
             if (this.Attributes != null)
             {
-                tb.MergeAttributes<string, string>(this.Attributes);
+                tb.MergeAttributes(this.Attributes);
             }
             scripttb.MergeAttribute("type", "text/javascript");
             // The script id follows the ID_jpost pattern that GetContainerItems rebuilds to find

@@ -171,12 +171,12 @@ namespace Branebex.Web.Controls.Mvc
         {
             TagBuilder tagBuilder = new TagBuilder("div"); //控件使用div标签
 
-            tagBuilder.MergeAttributes<string, string>(GetPropertyList());
+            tagBuilder.MergeAttributes(GetPropertyList());
 
             //2015-1-27 14:00:35 添加添加
             if (this.Attributes != null)//合并自定义attributes
             {
-                tagBuilder.MergeAttributes<string, string>(this.Attributes);
+                tagBuilder.MergeAttributes(this.Attributes);
             }
 
             return tagBuilder.ToString(TagRenderMode.Normal);

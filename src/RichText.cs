@@ -22,11 +22,11 @@ namespace Branebex.Web.Controls.Mvc
         {
             TagBuilder tagBuilder = new TagBuilder("textarea"); //控件使用textarea标签
 
-            tagBuilder.MergeAttributes<string, string>(GetPropertyList());
+            tagBuilder.MergeAttributes(GetPropertyList());
 
             if (this.Attributes != null)//合并自定义attributes
             {
-                tagBuilder.MergeAttributes<string, string>(this.Attributes);
+                tagBuilder.MergeAttributes(this.Attributes);
             }
             this.MergeRequiredValidator(tagBuilder, new ValidatorBox());
             tagBuilder.SetInnerText(HttpContext.Current.Server.HtmlDecode(this.Value));

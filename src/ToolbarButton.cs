@@ -61,7 +61,7 @@ namespace Branebex.Web.Controls.Mvc {
             
             dataOptions.Add("plain", "true");
 
-            optionList.Add("data-options", string.Join(",", dataOptions.Select<KeyValuePair<string,string>,string>(i=>string.Format("{0}:{1}",i.Key,i.Value))));
+            optionList.Add("data-options", string.Join(",", dataOptions.Select(i=>string.Format("{0}:{1}",i.Key,i.Value))));
             // The href is a no-op script, so even if the click handler does not return false the
             // page does not move.
             optionList.Add("href", "javascript:void(0);");

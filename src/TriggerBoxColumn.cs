@@ -94,7 +94,7 @@ namespace Branebex.Web.Controls.Mvc
                 options.Add("validateClass", "'" + Validator.ValidatorClass + "'");
                 // Double quotes become single quotes so the JSON can sit inside the generated
                 // script. Any double quote inside a value is converted as well.
-                options.Add("options", ConvertToJson.ToJson<Dictionary<string, string>>(Validator.GetOptions()).Replace("\"", "'"));
+                options.Add("options", ConvertToJson.ToJson(Validator.GetOptions()).Replace("\"", "'"));
             }
             return options;
         }
