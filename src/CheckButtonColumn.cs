@@ -20,9 +20,9 @@ namespace Branebex.Web.Controls.Mvc
         /// <summary>
         /// 获取选项列表
         /// </summary>
-        protected override System.Collections.Generic.IDictionary<string, string> GetOptionsList()
+        protected override IDictionary<string, string> GetOptionsList()
         {
-            System.Collections.Generic.IDictionary<string, string> optionsList = base.GetOptionsList();
+            IDictionary<string, string> optionsList = base.GetOptionsList();
             // Add throws if the base options already hold a type or name key.
             optionsList.Add("type", "checkbox");
             // With no FieldName, a random six-character suffix keeps the checkbox names of

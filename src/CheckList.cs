@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 namespace Branebex.Web.Controls.Mvc
 {
-    public class CheckList : Branebex.Web.Controls.Mvc.BaseControl
+    public class CheckList : BaseControl
     {
         #region 字段
         private int _columnCount = 1;
@@ -13,10 +13,10 @@ namespace Branebex.Web.Controls.Mvc
 
         #region 属性
         public int? Width { get; set; }
-        public System.Nullable<int> Height { get; set; }
+        public int? Height { get; set; }
         public int ColumnCount { get { return _columnCount; } set { _columnCount = value; } }
-        public System.Collections.Generic.List<System.Object> SelectedValues { get; set; }
-        public System.Collections.Generic.List<ListControlItem> ItemList { get; private set; }
+        public List<object> SelectedValues { get; set; }
+        public List<ListControlItem> ItemList { get; private set; }
         /// <summary>
         /// 选项列表数据源
         /// </summary>
@@ -33,8 +33,8 @@ namespace Branebex.Web.Controls.Mvc
         /// 详称字段名
         /// </summary>
         public string ValueField { get; set; }
-        public System.Nullable<System.Boolean> IsShow { get; set; }
-        public System.Nullable<System.Boolean> IsEnabled { get; set; }
+        public bool? IsShow { get; set; }
+        public bool? IsEnabled { get; set; }
         /// <summary>
         /// 点击一列是触发的javascript方法名
         /// </summary>
@@ -51,7 +51,7 @@ namespace Branebex.Web.Controls.Mvc
         #endregion
 
         #region 方法
-        protected System.Collections.Generic.IDictionary<System.String, System.String> GetPropertyList()
+        protected IDictionary<string, string> GetPropertyList()
         {
             IDictionary<string, string> propertyList = new Dictionary<string, string>();
             if (string.IsNullOrEmpty(this.ID))
@@ -161,7 +161,7 @@ namespace Branebex.Web.Controls.Mvc
             return propertyList;
         }
 
-        public override System.String Render()
+        public override string Render()
         {
             TagBuilder tagBuilder = new TagBuilder("div");
             // TagBuilder.MergeAttributes does not replace existing keys by default. The generated

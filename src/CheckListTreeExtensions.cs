@@ -41,7 +41,7 @@ namespace Branebex.Web.Controls.Mvc
             for (int i = 0; i < rootItems.Count; i++)
             {
                 // Each root gets a unique onset id, and child ids are built by extending it.
-                string onsetId = listTreeOptions.ItemName + System.Guid.NewGuid() + i;
+                string onsetId = listTreeOptions.ItemName + Guid.NewGuid() + i;
                 int index = 0;
                 stringBuilder.AppendFormat(@"<div class='ff-list_tree'>
                                                       <ul>

@@ -46,7 +46,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <param name="comboGridOptions"></param>
         /// <param name="htmlAttributes"></param>
         /// <returns></returns>
-        public static MvcHtmlString ComboGridFor<TModel, TProperty>(this HtmlHelper<TModel> htmlHelper, Expression<System.Func<TModel, TProperty>> expression, ComboGridOptions comboGridOptions, IDictionary<string, string> htmlAttributes = null)
+        public static MvcHtmlString ComboGridFor<TModel, TProperty>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TProperty>> expression, ComboGridOptions comboGridOptions, IDictionary<string, string> htmlAttributes = null)
         {
             #region 处理 模型
             if (expression == null)
@@ -99,7 +99,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <param name="comboGridOptions"></param>
         /// <param name="htmlAttributes"></param>
         /// <returns></returns>
-        public static MvcHtmlString ComboGridFor<TModel, TValueProperty>(this HtmlHelper<TModel> htmlHelper, System.Linq.Expressions.Expression<System.Func<TModel, TValueProperty>> valueExpression, System.Linq.Expressions.Expression<System.Func<TModel, string>> textExpression, ComboGridOptions comboGridOptions, IDictionary<string, string> htmlAttributes = null)
+        public static MvcHtmlString ComboGridFor<TModel, TValueProperty>(this HtmlHelper<TModel> htmlHelper, Expression<Func<TModel, TValueProperty>> valueExpression, Expression<Func<TModel, string>> textExpression, ComboGridOptions comboGridOptions, IDictionary<string, string> htmlAttributes = null)
         {
             #region 处理 模型
             if (valueExpression == null)

@@ -35,7 +35,7 @@ namespace Branebex.Web.Controls.Mvc
             list.Add("type", "\"textbox\"");
             // Without a FieldName a random name is made from "_jGridTextBoxColumn" and the first
             // six characters of a new GUID, so it differs on every render.
-            list.Add("name", string.Format("\"{0}\"", string.IsNullOrEmpty(this.FieldName) ? "_jGridTextBoxColumn" + System.Guid.NewGuid().ToString().Substring(0, 6) : this.FieldName.Trim()));
+            list.Add("name", string.Format("\"{0}\"", string.IsNullOrEmpty(this.FieldName) ? "_jGridTextBoxColumn" + Guid.NewGuid().ToString().Substring(0, 6) : this.FieldName.Trim()));
             // A null IsRequired counts as not required.
             if (this.IsRequired.HasValue ? this.IsRequired.Value : false)
             {

@@ -76,7 +76,7 @@ namespace Branebex.Web.Controls.Mvc
             ret.Attributes = attributes == null ? null : new Dictionary<string, object>(attributes);
             // With no MainTableID the value falls back to the all-zero Guid string, so Value is
             // never null here.
-            ret.Value = uOption.MainTableID ?? System.Guid.Empty.ToString();
+            ret.Value = uOption.MainTableID ?? Guid.Empty.ToString();
             ret.FileType = (fileType == FileType.ALL ? uOption.FileType : fileType);
             
             return ret;
