@@ -321,12 +321,12 @@ namespace Branebex.Web.Controls.Mvc
                                             AccordionTreeOptions treeOptions,
                                             IDictionary<string, string> attributes = null)
         {
-            AccordionTree tag = new AccordionTree();
+            AccordionTree accordionTree = new AccordionTree();
 
             //Html添加到属性
             if (attributes != null)
             {
-                tag.Attributes = attributes;
+                accordionTree.Attributes = attributes;
             }
             // A null list becomes empty, so Render emits only the container, or nothing for the
             // plain tree, and does not throw.
@@ -335,23 +335,23 @@ namespace Branebex.Web.Controls.Mvc
             treeOptions = treeOptions ?? new AccordionTreeOptions();
 
             //属性设置
-            tag.ID = treeOptions.ID;
-            tag.Name = treeOptions.Name;
-            tag.CssClass = treeOptions.CssClass;
-            tag.OnClick = treeOptions.OnClick;
-            tag.DateItemCss = treeOptions.DateItemCss;
+            accordionTree.ID = treeOptions.ID;
+            accordionTree.Name = treeOptions.Name;
+            accordionTree.CssClass = treeOptions.CssClass;
+            accordionTree.OnClick = treeOptions.OnClick;
+            accordionTree.DateItemCss = treeOptions.DateItemCss;
             // With no DataOptions given, data-interval='50' is the default container attribute.
-            tag.DataOptions = string.IsNullOrWhiteSpace(treeOptions.DataOptions) ? @"data-interval='50'  " : treeOptions.DataOptions;
+            accordionTree.DataOptions = string.IsNullOrWhiteSpace(treeOptions.DataOptions) ? @"data-interval='50'  " : treeOptions.DataOptions;
             // AccordionItemOptions holds just the parent container id; it is wrapped here as
             // data-parent='#id'. Empty gives no attribute, so panels open on their own.
-            tag.AccordionItemOptions = string.IsNullOrWhiteSpace(treeOptions.AccordionItemOptions) ?
+            accordionTree.AccordionItemOptions = string.IsNullOrWhiteSpace(treeOptions.AccordionItemOptions) ?
                                       "" : string.Format("  data-parent='#{0}'", treeOptions.AccordionItemOptions);
-            tag.DataItemList = DataItemList;
+            accordionTree.DataItemList = DataItemList;
             //打开的链接使用当前域名路径
-            tag.Url = new UrlHelper(htmlHelper.ViewContext.RequestContext);
-            tag.IsNormalTree = treeOptions.IsNormalTree;
-            tag.IsCheckTree = treeOptions.IsCheckTree;
-            return tag;
+            accordionTree.Url = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+            accordionTree.IsNormalTree = treeOptions.IsNormalTree;
+            accordionTree.IsCheckTree = treeOptions.IsCheckTree;
+            return accordionTree;
         }
 
     }

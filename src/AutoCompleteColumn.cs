@@ -175,7 +175,7 @@ namespace Branebex.Web.Controls.Mvc
             StringBuilder html = new StringBuilder();
 
             // Any missing mandatory field throws here, before any script is written.
-            IDictionary<string, string> propertys = GetPropertyList();
+            IDictionary<string, string> properties = GetPropertyList();
             string optionValue = string.Empty;
 
             html.Append(" <script type=\"text/javascript\">\n");
@@ -183,10 +183,10 @@ namespace Branebex.Web.Controls.Mvc
 
             // Each dictionary entry becomes a key:value line of the object pushed onto the
             // page-level colModel array.
-            html.Append(string.Join(",\n", propertys.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
+            html.Append(string.Join(",\n", properties.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
 
             html.AppendLine("}); \n");
-            propertys.TryGetValue("field", out optionValue);
+            properties.TryGetValue("field", out optionValue);
 
             html.Append("selects[\"");
 

@@ -25,10 +25,10 @@ namespace Branebex.Web.Controls.Mvc
             // application root.
             if (!string.IsNullOrEmpty(autoCompleteOptions.Url))
             {
-                UrlHelper u = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+                UrlHelper urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
                 // The resolved address is written back onto the options object, so reusing the
                 // same instance passes an already resolved Url.
-                autoCompleteOptions.Url = u.Content(autoCompleteOptions.Url);
+                autoCompleteOptions.Url = urlHelper.Content(autoCompleteOptions.Url);
             }
             return MvcHtmlString.Create(
                                           Branebex.Web.Controls.Mvc.AutoComplete.CreateControl(autoCompleteOptions, htmlAttributes)
@@ -67,8 +67,8 @@ namespace Branebex.Web.Controls.Mvc
             }
             if (!string.IsNullOrEmpty(autoCompleteOptions.Url))
             {
-                UrlHelper u = new UrlHelper(htmlHelper.ViewContext.RequestContext);
-                autoCompleteOptions.Url = u.Content(autoCompleteOptions.Url);
+                UrlHelper urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+                autoCompleteOptions.Url = urlHelper.Content(autoCompleteOptions.Url);
             }
             return MvcHtmlString.Create(
                                           Branebex.Web.Controls.Mvc.AutoComplete.CreateControl(autoCompleteOptions, htmlAttributes)

@@ -42,7 +42,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // Each root gets a unique onset id, and child ids are built by extending it.
                 string onsetId = listTreeOptions.ItemName + Guid.NewGuid() + i;
-                int index = 0;
+                int depth = 0;
                 stringBuilder.AppendFormat(@"<div class='ff-list_tree'>
                                                       <ul>
                                                             <li _label ff-box='checkbox' style=""position:relative;"" ff-onset_id='{4}' ff-value='{0}' ff-label_name='{1}' ff-item_name='{2}' ff-preset=""{3}"">
@@ -53,7 +53,7 @@ namespace Branebex.Web.Controls.Mvc
                             , listTreeOptions.ItemName
                             , listTreeOptions.SelectedValues.Contains(rootItems[i].Value) ? "checked" : ""
                             , onsetId);
-                RenderChildNode(stringBuilder, listTreeOptions, onsetId, rootItems[i], index);
+                RenderChildNode(stringBuilder, listTreeOptions, onsetId, rootItems[i], depth);
                 stringBuilder.Append("</ul></div>");
             }
             return MvcHtmlString.Create(stringBuilder.ToString());
@@ -61,7 +61,7 @@ namespace Branebex.Web.Controls.Mvc
         /// <summary>
         /// 递归呈现子节点
         /// </summary>
-        private static void RenderChildNode(StringBuilder html, ListTreeOptions listTreeOptions, string id, ListTreeItem item, int index)
+        private static void RenderChildNode(StringBuilder html, ListTreeOptions listTreeOptions, string id, ListTreeItem item, int depth)
         {
             // The children of a node are the items whose ParentValue equals that node's Value.
             var items = listTreeOptions.ItemList.Where(x => x.ParentValue != null ? x.ParentValue.Equals(item.Value) : false);
@@ -70,16 +70,16 @@ namespace Branebex.Web.Controls.Mvc
             var leafItems = items.Where(x => listTreeOptions.ItemList.Exists(i => i.ParentValue != null ? i.ParentValue.Equals(x.Value) : false) == false).ToList();
             var branchItems = items.Where(x => leafItems.Contains(x) == false).ToList();
 
-            // index is the depth; it sets how many 15px spacer divs indent each row.
-            index++;
+            // The depth sets how many 15px spacer divs indent each row.
+            depth++;
             // The row count rounds up. For example, 7 leaves with LeafWidth 3 give 3 rows, and the
             // last row holds 1 leaf.
-            int row = Convert.ToInt32(Math.Ceiling(leafItems.Count() / (double)listTreeOptions.LeafWidth.Value));
-            for (int r = 0; r < row; r++)
+            int rowCount = Convert.ToInt32(Math.Ceiling(leafItems.Count() / (double)listTreeOptions.LeafWidth.Value));
+            for (int r = 0; r < rowCount; r++)
             {
                 html.Append("<div class='clearfix' style='position:relative; z-index:1;padding-left:15px;'>");
                 //添加 
-                for (int j = 0; j < index; j++)
+                for (int j = 0; j < depth; j++)
                 {
                     html.Append("<div class='clearfix' style='float:left;width:15px'></div>");
                 }
@@ -111,7 +111,7 @@ namespace Branebex.Web.Controls.Mvc
                 // tree.
                 string onsetId = id + i;
                 html.Append("<div class='clearfix' style='position:relative; z-index:1;padding-left:15px;'>");
-                for (int j = 0; j < index; j++)
+                for (int j = 0; j < depth; j++)
                 {
                     html.Append("<div class='clearfix' style='float:left;width:15px'></div>");
                 }
@@ -127,7 +127,7 @@ namespace Branebex.Web.Controls.Mvc
                 html.Append("</div>");
                 // The recursion descends one level per branch. The parent links must form a tree,
                 // because a cycle would recurse without end.
-                RenderChildNode(html, listTreeOptions, onsetId, branchItems[i], index);
+                RenderChildNode(html, listTreeOptions, onsetId, branchItems[i], depth);
             }
         }
     }

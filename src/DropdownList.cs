@@ -251,13 +251,13 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(this.ItemSourceUrl))
             {
                 var url = string.Empty;
-                var array = this.ItemSourceUrl.Split('?');
-                if (array.Count() > 1)
+                var urlParts = this.ItemSourceUrl.Split('?');
+                if (urlParts.Length > 1)
                 {
                     // The bind type is appended to an existing query as its enum number. For
                     // example, "/a/b?x=1" becomes "/a/b?x=1&bindType=n". Any text after a second
                     // '?' is dropped, because only the first two split parts are used.
-                    url = array[0] + "?" + string.Join("&", new string[] { array[1], "bindType=" + (int)this.BindType });
+                    url = urlParts[0] + "?" + string.Join("&", new string[] { urlParts[1], "bindType=" + (int)this.BindType });
                 }
                 else
                 {
@@ -381,13 +381,13 @@ namespace Branebex.Web.Controls.Mvc
                 if (!(this.SelectedValue is System.Collections.IEnumerable) || this.SelectedValue is string) configDict.Add("value", "'" + DropdownList.EncodeJsString(this.SelectedValue.ToString()) + "'");
                 else
                 {
-                    List<string> array = new List<string>();
+                    List<string> values = new List<string>();
                     foreach (var item in (System.Collections.IEnumerable)this.SelectedValue)
                     {
-                        array.Add(item.ToString());
+                        values.Add(item.ToString());
                     }
 
-                    configDict.Add("value", @"[" + string.Join(",", array.Select(i => string.Format("'{0}'", DropdownList.EncodeJsString(i)))) + @"]");
+                    configDict.Add("value", @"[" + string.Join(",", values.Select(i => string.Format("'{0}'", DropdownList.EncodeJsString(i)))) + @"]");
                 }
             }
             #endregion

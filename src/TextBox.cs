@@ -64,7 +64,7 @@ namespace Branebex.Web.Controls.Mvc
             // The resolver is picked by TextBoxType, so the value's format follows the entry type.
             attributes.Add("value", TextBoxValueResolver.CreateValueResolver(TextBoxType).Execute(this));
 
-            string stringsplit = "";
+            string relOptions = "";
             Dictionary<string, string> dataCollection = new Dictionary<string, string>(){
                 {"with","true"}
             };
@@ -92,7 +92,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // The trailing comma lets the fixed keys follow, e.g. with:"true",onSelect:"f",
                 // gives rel {with:"true",onSelect:"f",type:true,split:3}.
-                stringsplit = String.Join(",", dataCollection.Select(i => string.Format("{0}:\"{1}\"", i.Key, i.Value))) + ",";
+                relOptions = String.Join(",", dataCollection.Select(i => string.Format("{0}:\"{1}\"", i.Key, i.Value))) + ",";
             }
 
             // class is emitted only for a CssClass, so otherwise the caller's class is kept.
@@ -100,19 +100,19 @@ namespace Branebex.Web.Controls.Mvc
 
             if (TextBoxType == TextBoxType.DateTime)
             {
-                attributes.Add("rel", "{" + stringsplit + "type:true,split:5}");
+                attributes.Add("rel", "{" + relOptions + "type:true,split:5}");
             }
             else if (TextBoxType == TextBoxType.Date)
             {
-                attributes.Add("rel", "{" + stringsplit + "type:true,split:3}");
+                attributes.Add("rel", "{" + relOptions + "type:true,split:3}");
             }
             else if (TextBoxType == TextBoxType.Time)
             {
-                attributes.Add("rel", "{" + stringsplit + "type:true,split:2}");
+                attributes.Add("rel", "{" + relOptions + "type:true,split:2}");
             }
             else if (TextBoxType == TextBoxType.Month)
             {
-                attributes.Add("rel", "{" + stringsplit + "type:true,split:4}");
+                attributes.Add("rel", "{" + relOptions + "type:true,split:4}");
             }
             // A null IsEnabled or IsShow means enabled and shown.
             if (IsEnabled.HasValue && !IsEnabled.Value) attributes.Add("disabled", "true");

@@ -61,15 +61,15 @@ namespace Branebex.Web.Controls.Mvc
         protected IDictionary<string, string> GetPropertyList()
         {
             #region EasyUi标签属性赋值设置
-            var tagPro = new Dictionary<string, string>();
+            var propertyList = new Dictionary<string, string>();
             //填充ID属性
             if (!string.IsNullOrEmpty(ID))
             {
-                tagPro.Add("id", ID);
+                propertyList.Add("id", ID);
             }
 
             //填充class属性
-            tagPro.Add("class", string.Format("easyui-tree {0}", string.IsNullOrEmpty(CssClass) ? "" : CssClass));
+            propertyList.Add("class", string.Format("easyui-tree {0}", string.IsNullOrEmpty(CssClass) ? "" : CssClass));
 
             var dataOptions = new Dictionary<string, string>();
 
@@ -110,9 +110,9 @@ namespace Branebex.Web.Controls.Mvc
 
             // Pairs are joined with commas in insertion order, e.g.
             // url:'/a',checkbox:true,cascadeCheck:false.
-            tagPro.Add("data-options", string.Join(",", dataOptions.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
+            propertyList.Add("data-options", string.Join(",", dataOptions.Select(i => string.Format("{0}:{1}", i.Key, i.Value))));
             #endregion
-            return tagPro;
+            return propertyList;
 
             #endregion
 

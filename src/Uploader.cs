@@ -115,18 +115,18 @@ namespace Branebex.Web.Controls.Mvc
     }
     class DateTextValueResolver : TextBoxValueResolver
     {
-        public override string Execute(TextBox i)
+        public override string Execute(TextBox txtBox)
         {
             // Convert.ToDateTime throws on a value that cannot be read as a date.
-            return i.Value == null ? "" : Convert.ToDateTime(i.Value).ToString("yyyy-MM-dd");
+            return txtBox.Value == null ? "" : Convert.ToDateTime(txtBox.Value).ToString("yyyy-MM-dd");
         }
     }
     class DateTimeTextValueResolver : TextBoxValueResolver
     {
 
-        public override string Execute(TextBox i)
+        public override string Execute(TextBox txtBox)
         {
-            return i.Value == null ? "" : Convert.ToDateTime(i.Value).ToString("yyyy-MM-dd HH:mm");
+            return txtBox.Value == null ? "" : Convert.ToDateTime(txtBox.Value).ToString("yyyy-MM-dd HH:mm");
 
         }
 
@@ -134,17 +134,17 @@ namespace Branebex.Web.Controls.Mvc
     class TimeTextValueResolver : TextBoxValueResolver
     {
 
-        public override string Execute(TextBox i)
+        public override string Execute(TextBox txtBox)
         {
-            if (i.Value is TimeSpan)
+            if (txtBox.Value is TimeSpan)
             {
                 // The escaped colon is required for custom TimeSpan formats; 1 day 2:05 prints
                 // "02:05", dropping the days.
-                return i.Value == null ? "" : ((TimeSpan)i.Value).ToString("hh\\:mm");
+                return txtBox.Value == null ? "" : ((TimeSpan)txtBox.Value).ToString("hh\\:mm");
             }
             else
             {
-                return i.Value == null ? "" : Convert.ToDateTime(i.Value).ToString("HH:mm");
+                return txtBox.Value == null ? "" : Convert.ToDateTime(txtBox.Value).ToString("HH:mm");
             }
 
         }

@@ -16,30 +16,30 @@ namespace Branebex.Web.Controls.Mvc
     {
         public static MvcHtmlString UserSelector(this HtmlHelper htmlHelper, UserSelectorOptions options)
         {
-            var html = new Dictionary<string, string>();
-            var class_list = new List<string>();
+            var attributes = new Dictionary<string, string>();
+            var classList = new List<string>();
             var style = new Dictionary<string, string>();
-            var javascript = new Dictionary<string, string>();
+            var dataOptions = new Dictionary<string, string>();
 
             // This class is always present, with the CssClass appended after it, so the page can
             // always find the picker element.
-            class_list.Add("useroy-select");
-            html.Add("data-type", "user");
+            classList.Add("useroy-select");
+            attributes.Add("data-type", "user");
 
             //id and name
             if (!string.IsNullOrEmpty(options.ID))
             {
-                html.Add("data-id", options.ID);
+                attributes.Add("data-id", options.ID);
             }
             if (!string.IsNullOrEmpty(options.Name))
             {
-                html.Add("data-name", options.Name);
+                attributes.Add("data-name", options.Name);
             }
 
             //css to class
             if (!string.IsNullOrEmpty(options.CssClass))
             {
-                class_list.Add(options.CssClass);
+                classList.Add(options.CssClass);
             }
 
             //width
@@ -60,27 +60,27 @@ namespace Branebex.Web.Controls.Mvc
             // Resolves "~/" against the application root, so the lookup address still works under
             // a virtual directory.
             var urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
-            var default_info = @"[";
+            var defaultInfo = @"[";
             if (options.DefaultUserInfo != null && options.DefaultUserInfo.Count > 0)
             {
                 foreach (var key in options.DefaultUserInfo.Keys)
                 {
-                    var datas = options.DefaultUserInfo[key];
+                    var userInfo = options.DefaultUserInfo[key];
                     // Each value must hold at least five entries (code, name, cert number, type,
                     // value) or indexing throws. Keys are not written out. Values are escaped for
                     // a JavaScript string.
-                    default_info +=
-                        @"{""userCode"":""" + HttpUtility.JavaScriptStringEncode(datas[0]) + @""",
-                                      ""userName"":""" + HttpUtility.JavaScriptStringEncode(datas[1]) + @""",
-                                      ""certNumber"":""" + HttpUtility.JavaScriptStringEncode(datas[2]) + @""",
-                                      ""userType"":""" + HttpUtility.JavaScriptStringEncode(datas[3]) + @""",
-                                      ""userValue"":""" + HttpUtility.JavaScriptStringEncode(datas[4]) + @"""},";
+                    defaultInfo +=
+                        @"{""userCode"":""" + HttpUtility.JavaScriptStringEncode(userInfo[0]) + @""",
+                                      ""userName"":""" + HttpUtility.JavaScriptStringEncode(userInfo[1]) + @""",
+                                      ""certNumber"":""" + HttpUtility.JavaScriptStringEncode(userInfo[2]) + @""",
+                                      ""userType"":""" + HttpUtility.JavaScriptStringEncode(userInfo[3]) + @""",
+                                      ""userValue"":""" + HttpUtility.JavaScriptStringEncode(userInfo[4]) + @"""},";
                 }
                 // Drops the comma after the last object. With no preselected staff the result is
                 // "[]".
-                default_info = default_info.TrimEnd(',');
+                defaultInfo = defaultInfo.TrimEnd(',');
             }
-            default_info += @"]";
+            defaultInfo += @"]";
 
             if (string.IsNullOrEmpty(options.afterSelectScript))
             {
@@ -88,7 +88,7 @@ namespace Branebex.Web.Controls.Mvc
                 // function expression. The script is inserted unescaped.
                 options.afterSelectScript = "function(){}";
             }
-            javascript.Add("onLoad", @"function() {
+            dataOptions.Add("onLoad", @"function() {
     $(this).useroyselect({
         issingle: " + options.IsSingleSelect.ToString().ToLower()
                             + @",
@@ -99,23 +99,23 @@ namespace Branebex.Web.Controls.Mvc
                             + @"
             });
 }");
-            javascript.Add("pageSize", "20");
-            javascript.Add("defaults", default_info);
+            dataOptions.Add("pageSize", "20");
+            dataOptions.Add("defaults", defaultInfo);
 
             if (options.IsEnabled != null)
             {
-                html.Add("data-disabled", "\"" + (!options.IsEnabled).ToString().ToLower() + "\"");
+                attributes.Add("data-disabled", "\"" + (!options.IsEnabled).ToString().ToLower() + "\"");
             }
-            html.Add("class", string.Join(" ", class_list));
-            html.Add("style", string.Join(" ", style.Select(i => { return i.Key + ":" + i.Value; })));
+            attributes.Add("class", string.Join(" ", classList));
+            attributes.Add("style", string.Join(" ", style.Select(i => { return i.Key + ":" + i.Value; })));
             // Produces the body of an object literal without braces, e.g.
             // pageSize:20,defaults:[...].
-            html.Add("data-options", string.Join(",", javascript.Select(i => { return i.Key + ":" + i.Value; })));
+            attributes.Add("data-options", string.Join(",", dataOptions.Select(i => { return i.Key + ":" + i.Value; })));
             // Attribute values are wrapped in single quotes, so single quotes are encoded on top
             // of the attribute encoding.
             var outHtml = String.Format(
                    @"<div {0}></div>",
-                   string.Join(" ", html.Select(i => { return i.Key + "=" + "'" + HttpUtility.HtmlAttributeEncode(i.Value).Replace("'", "&#39;") + "'"; })));
+                   string.Join(" ", attributes.Select(i => { return i.Key + "=" + "'" + HttpUtility.HtmlAttributeEncode(i.Value).Replace("'", "&#39;") + "'"; })));
             return MvcHtmlString.Create(outHtml);
         }
     }

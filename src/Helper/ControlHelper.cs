@@ -40,15 +40,15 @@ namespace Branebex.Web.Controls.Mvc.Helper
         /// <summary>
         /// 得到某个类型的控件的JS中操控该控件JS类的名字
         /// </summary>
-        /// <param name="i">控件名字</param>
+        /// <param name="control">控件名字</param>
         /// <returns>JS类的名字</returns>
-        internal static string GetControlClassName(Control i)
+        internal static string GetControlClassName(Control control)
         {
             // Unknown controls fall back to the empty string instead of throwing, so callers must
             // treat an empty name as "no script class".
-            if (ControlMapping.ContainsKey(i))
+            if (ControlMapping.ContainsKey(control))
             {
-                return ControlMapping[i];
+                return ControlMapping[control];
             }
             else
             {

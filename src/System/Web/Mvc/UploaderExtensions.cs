@@ -41,18 +41,18 @@ namespace System.Web.Mvc
 
             // UrlHelper resolves "~/" paths against the current request, both for the stylesheet
             // and inside Render.
-            UrlHelper u = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+            UrlHelper urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
 
             //加载层叠样式表
             StringBuilder sb = new StringBuilder();
             // Every call writes its own link tag, so a page with several uploaders includes the
             // stylesheet several times.
             sb.AppendFormat("<link href=\"{0}\" rel=\"stylesheet\" type=\"text/css\" />"
-                           , u.Content("~/Content/Public.Css"));
+                           , urlHelper.Content("~/Content/Public.Css"));
             sb.Append(
                         Branebex.Web.Controls.Mvc.Uploader.CreateControl(new uploaderOption { Name = name, MainTableID = metadata.Model }
                                                , attributes, fileType)
-                                   .Render(u)
+                                   .Render(urlHelper)
                      );
             return MvcHtmlString.Create(sb.ToString());
         }
@@ -68,12 +68,12 @@ namespace System.Web.Mvc
         {
             // Same output as UploaderFor, but the caller supplies all uploader options directly.
             StringBuilder sb = new StringBuilder();
-            UrlHelper u = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+            UrlHelper urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
             sb.AppendFormat("<link href=\"{0}\" rel=\"stylesheet\" type=\"text/css\" />"
-                           , u.Content("~/Content/Public.Css"));
+                           , urlHelper.Content("~/Content/Public.Css"));
             sb.Append(
                         Branebex.Web.Controls.Mvc.Uploader.CreateControl(_uploaderOption, attributes, fileType)
-                                   .Render(u)
+                                   .Render(urlHelper)
                      );
             return MvcHtmlString.Create(sb.ToString());
         }
@@ -87,13 +87,13 @@ namespace System.Web.Mvc
         public static MvcHtmlString Uploader(this HtmlHelper htmlHelper, IDictionary<string, object> attributes = null, FileType fileType = FileType.ALL)
         {
             StringBuilder sb = new StringBuilder();
-            UrlHelper u = new UrlHelper(htmlHelper.ViewContext.RequestContext);
+            UrlHelper urlHelper = new UrlHelper(htmlHelper.ViewContext.RequestContext);
             sb.AppendFormat("<link href=\"{0}\" rel=\"stylesheet\" type=\"text/css\" />"
-                           , u.Content("~/Content/Public.Css"));
+                           , urlHelper.Content("~/Content/Public.Css"));
             // With no options given, the uploader is built from an empty uploaderOption.
             sb.Append(
                         Branebex.Web.Controls.Mvc.Uploader.CreateControl(new uploaderOption {}, attributes, fileType)
-                                   .Render(u)
+                                   .Render(urlHelper)
                      );
             return MvcHtmlString.Create(sb.ToString());
         }
