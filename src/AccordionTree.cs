@@ -307,9 +307,7 @@ namespace Branebex.Web.Controls.Mvc
         protected IDictionary<string, string> GetPropertyList()
         {
             //此处Key一定为Model中的属性名   this[0] =》  this.ControlHeight   ||  this[1] => this.ControlWeight
-            IDictionary<string, string> kvp = new Dictionary<string, string>();
-
-            return kvp;
+            return new Dictionary<string, string>();
         }
 
         /// <summary>

@@ -173,7 +173,7 @@ namespace Branebex.Web.Controls.Mvc
                 txtValueBuild.Attributes.Add("data-empty-value", "'" + HttpUtility.JavaScriptStringEncode(this.ComboGridOptions.EmptyText) + "'");
                 txtValueBuild.Attributes.Add("data-restoretext", "'" + HttpUtility.JavaScriptStringEncode(this.ComboGridOptions.EmptyText) + "'");
             }
-            if ((this.ComboGridOptions.IsEnabled != null && this.ComboGridOptions.IsEnabled == false))
+            if (this.ComboGridOptions.IsEnabled != null && this.ComboGridOptions.IsEnabled == false)
             {
                 txtValueBuild.Attributes.Add("data-disabled", "data-disabled");
             }

@@ -74,7 +74,7 @@ namespace Branebex.Web.Controls.Mvc
             dictPropertyList.Add("class", this.CssClass == null ? "" : this.CssClass);
             if (this.Required) dictPropertyList.Add("required", "required");
             Dictionary<string, string> dicTextboxAttributes = new Dictionary<string, string>();
-            if (!(string.IsNullOrWhiteSpace(this.DataSourceUrl)))
+            if (!string.IsNullOrWhiteSpace(this.DataSourceUrl))
             {
                 dicTextboxAttributes.Add("data-url", "'" + HttpUtility.JavaScriptStringEncode(this.DataSourceUrl) + "'");
             }

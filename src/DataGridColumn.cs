@@ -164,7 +164,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // A width above 1.0 is written as the bare number (120 gives "120"). A width of
                 // 1.0 or less gets a "width:" prefix (0.5 gives "width:0.5").
-                if (this.Width > 1.0 && null != this.Width)
+                if (this.Width > 1.0)
                     dic.Add("width", this.Width.ToString().ToLower());
                 else
                     dic.Add("width", "width:" + this.Width.ToString().ToLower());

@@ -132,21 +132,19 @@ namespace Branebex.Web.Controls.Mvc {
         /// </summary>
         /// <returns></returns>
         public override string Render() {
-            {
-                TagBuilder div = new TagBuilder("div");
+            TagBuilder div = new TagBuilder("div");
 
-                // TagBuilder keeps existing keys unless told to replace, so generated attributes
-                // win over same-named entries in Attributes merged after them.
-                div.MergeAttributes(GetPropertyList());
+            // TagBuilder keeps existing keys unless told to replace, so generated attributes
+            // win over same-named entries in Attributes merged after them.
+            div.MergeAttributes(GetPropertyList());
 
-                if (Attributes != null) {
-                    div.MergeAttributes(Attributes);
-                }
-
-                // Only the empty div is written; items come from the client script, either through
-                // source or otherwise, and ItemList is not rendered here.
-                return div.ToString(TagRenderMode.Normal);
+            if (Attributes != null) {
+                div.MergeAttributes(Attributes);
             }
+
+            // Only the empty div is written; items come from the client script, either through
+            // source or otherwise, and ItemList is not rendered here.
+            return div.ToString(TagRenderMode.Normal);
         }
 
 

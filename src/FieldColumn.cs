@@ -49,7 +49,7 @@ namespace Branebex.Web.Controls.Mvc
 
             headerHtml.Append(string.Join(" ", propertyList.Select(x => string.Format("{0}=\"{1}\"", x.Key, x.Value))));
 
-            if (this is CheckBoxFieldColumn == true)
+            if (this is CheckBoxFieldColumn)
             {
                 headerHtml.Append(" style='width: 1%;'");
             }
@@ -58,7 +58,7 @@ namespace Branebex.Web.Controls.Mvc
                 //宽度设置
                 if (Width != null)
                 {
-                    if (Width < 1 && Width != null)
+                    if (Width < 1)
                     {
                         headerHtml.AppendFormat(" style='width: {0};'", Width.Value.ToString("p2"));
                     }

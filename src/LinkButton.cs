@@ -137,9 +137,9 @@ namespace Branebex.Web.Controls.Mvc
             if (!string.IsNullOrEmpty(ImageURL))
                 sbHtml.AppendFormat(@"<img src=""{0}"" alt=""{1}"" />", HttpUtility.HtmlEncode(ImageURL), HttpUtility.HtmlEncode(Text));
             else if (!string.IsNullOrEmpty(Text))
-                sbHtml.AppendFormat(@"{0}", HttpUtility.HtmlEncode(Text));
+                sbHtml.Append(HttpUtility.HtmlEncode(Text));
             else if (!string.IsNullOrEmpty(Href))
-                sbHtml.AppendFormat(@"{0}", HttpUtility.HtmlEncode(Href));
+                sbHtml.Append(HttpUtility.HtmlEncode(Href));
             else
                 throw new Exception("Text 或 ImageURL或Href 属性未设置");
 

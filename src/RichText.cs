@@ -67,8 +67,7 @@ namespace Branebex.Web.Controls.Mvc
             //宽
             if (this.Width != null && Width > 0)
             {
-                string styleWidthText = "width:{0};";
-                string widthText = string.Format(styleWidthText, (Width <= 1 && Width != null) ? (Width * 100).ToString() + "%" : Width.ToString() + "px");
+                string widthText = string.Format("width:{0};", Width <= 1 ? (Width * 100).ToString() + "%" : Width.ToString() + "px");
 
                 if (attributeDictionary.Keys.Contains("style"))
                     attributeDictionary["style"] = attributeDictionary["style"] + widthText;
@@ -80,8 +79,7 @@ namespace Branebex.Web.Controls.Mvc
             if (this.Height != null && Height > 0)
             {
 
-                string styleHeightText = "height:{0};";
-                string heightText = string.Format(styleHeightText, (Height <= 1 && Height != null) ? (Height * 100).ToString() + "%" : Height.ToString() + "px");
+                string heightText = string.Format("height:{0};", Height <= 1 ? (Height * 100).ToString() + "%" : Height.ToString() + "px");
 
                 if (attributeDictionary.Keys.Contains("style"))
                     attributeDictionary["style"] = attributeDictionary["style"] + heightText;

@@ -47,7 +47,7 @@ namespace Branebex.Web.Controls.Mvc
             {
                 // Width 0.5 gives "50%", as QQList turns its fractions into percents, and 200 gives
                 // "200px".
-                if (options.Width < 1 && options.Width != null)
+                if (options.Width < 1)
                 {
                     style.Add("width", (options.Width.Value * 100).ToString(System.Globalization.CultureInfo.InvariantCulture) + "%");
                 }

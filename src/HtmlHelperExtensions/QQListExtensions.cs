@@ -19,9 +19,7 @@ namespace Branebex.Web.Controls.Mvc.HtmlHelperExtensions
         /// <returns></returns>
         public static MvcHtmlString QQList(this HtmlHelper htmlHelper, QQListOptions qqListOptions, IDictionary<string, string> htmlAttributes = null)
         {
-            Branebex.Web.Controls.Mvc.QQList control = Branebex.Web.Controls.Mvc.QQList.CreateControl(qqListOptions, htmlAttributes);
-
-            return MvcHtmlString.Create(control.Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.QQList.CreateControl(qqListOptions, htmlAttributes).Render());
         }
 
         /// <summary>
@@ -41,9 +39,7 @@ namespace Branebex.Web.Controls.Mvc.HtmlHelperExtensions
             }
             qqListOptions.ItemList = getFunction();
 
-            Branebex.Web.Controls.Mvc.QQList control = Branebex.Web.Controls.Mvc.QQList.CreateControl(qqListOptions, htmlAttributes);
-
-            return MvcHtmlString.Create(control.Render());
+            return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.QQList.CreateControl(qqListOptions, htmlAttributes).Render());
         }
     }
 }
