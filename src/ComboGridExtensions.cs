@@ -29,11 +29,9 @@ namespace Branebex.Web.Controls.Mvc
             }
             if (string.IsNullOrEmpty(comboGridOptions.EmptyText))
             {
-                comboGridOptions.EmptyText = "请选择...";
+                comboGridOptions.EmptyText = ControlResource.EmptyText;
             }
 
-            // The untyped overload falls back to a fixed placeholder text, while the strongly
-            // typed overloads use ControlResource.EmptyText.
             return MvcHtmlString.Create(Branebex.Web.Controls.Mvc.ComboGrid.CreateControl(comboGridOptions, htmlAttributes).Render());
         }
 
