@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Branebex.Web.Controls.Mvc.Helper;
 
 namespace Branebex.Web.Controls.Mvc.Style
 {
@@ -8,8 +9,8 @@ namespace Branebex.Web.Controls.Mvc.Style
     /// </summary>
     internal class ControlCss
     {
-        protected static Dictionary<Branebex.Web.Controls.Mvc.Helper.Control, string> DictControlCss
-             = new Dictionary<Helper.Control, string>();
+        protected static Dictionary<Control, string> DictControlCss
+             = new Dictionary<Control, string>();
         /// <summary>
         /// Returned for any control not in the table, so callers always get a string, never null.
         /// </summary>
@@ -19,20 +20,20 @@ namespace Branebex.Web.Controls.Mvc.Style
         {
             // Dictionary.Add throws on a duplicate key, so each control may be listed only once
             // here.
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.LinkButton, "easyui-linkbutton");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.Button, "easyui-linkbutton");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.DropdownList, "easyui-combobox");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.DateBox, "easyui-datetimebox");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.DataGrid, "easyui-datagrid");
+            DictControlCss.Add(Control.LinkButton, "easyui-linkbutton");
+            DictControlCss.Add(Control.Button, "easyui-linkbutton");
+            DictControlCss.Add(Control.DropdownList, "easyui-combobox");
+            DictControlCss.Add(Control.DateBox, "easyui-datetimebox");
+            DictControlCss.Add(Control.DataGrid, "easyui-datagrid");
             // An empty class marks controls that EasyUI does not style.
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.PostionBar, "");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.SystemClock, "");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.TextBox, "");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.Toolbar, "");
-            DictControlCss.Add(Branebex.Web.Controls.Mvc.Helper.Control.ToolbarButton, "");
+            DictControlCss.Add(Control.PostionBar, "");
+            DictControlCss.Add(Control.SystemClock, "");
+            DictControlCss.Add(Control.TextBox, "");
+            DictControlCss.Add(Control.Toolbar, "");
+            DictControlCss.Add(Control.ToolbarButton, "");
         }
 
-        internal static string GetControlCss(Branebex.Web.Controls.Mvc.Helper.Control control)
+        internal static string GetControlCss(Control control)
         {
             if (DictControlCss.ContainsKey(control)) return DictControlCss[control];
             else return DefaultControlCss;
