@@ -220,7 +220,7 @@ namespace Branebex.Web.Controls.Mvc
             scripttb.MergeAttribute("type", "text/javascript");
             // The script id follows the ID_jpost pattern that GetContainerItems rebuilds to find
             // the posted dataset, so the two must keep the same suffix.
-            scripttb.MergeAttribute("id", this.ID + "_" + "jpost");
+            scripttb.MergeAttribute("id", this.ID + "_jpost");
             if (!string.IsNullOrEmpty(this.BackgroundUrl))
             {
                 // The picture is set as the first child so the jpost script appended after it
@@ -272,7 +272,7 @@ namespace Branebex.Web.Controls.Mvc
             IList<DraggableItemPosition> result = new List<DraggableItemPosition>();
             // The hidden field name is the container ID plus _jpost plus _dataset, matching the
             // script id Render writes.
-            string hiddenfieldID = containerID + "_" + "jpost";  //根据拖拽容器的名称规则取得相关的值（隐藏域的ID）
+            string hiddenfieldID = containerID + "_jpost";  //根据拖拽容器的名称规则取得相关的值（隐藏域的ID）
             string dataset = HttpContext.Current.Request.Form[hiddenfieldID + "_dataset"];
             // Items are separated by commas and fields within an item by |, in the order value,
             // title, left, top; "7|Box|10|20" gives Value 7, Title Box, Left 10, Top 20.
